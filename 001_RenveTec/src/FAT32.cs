@@ -1,4 +1,3 @@
-using RenveTec.DiskPackage;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

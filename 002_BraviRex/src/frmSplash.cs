@@ -4,7 +4,6 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using w7;
 using BraviRex.Registration;
 using System.Threading;
 using BraviRex.Controls.DriveExplorer;

@@ -19,7 +19,6 @@ using BraviRex.Controls.FullScan;
 using BraviRex.Controls.DriveExplorer;
 using BraviRex.Controls.DriveExplorer.CreateTree;
 using BraviRex.Controls.FileProperties;
-using BraviRex.LogClass;
 
 namespace BraviRex.Controls
 {

@@ -4,14 +4,12 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using BraviRex.Properties;
-using w7pb;
 using RenveTec;
 using BraviRex.Controls.DriveExplorer;
 using BraviRex.Controls;
 using System.Collections.Generic;
 using _explorer.Tree;
 using System.Globalization;
-using Logg;
 
 
 namespace BraviRex.Controls

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Threading;
 using Win32;
 using System.IO;
-using BraviRex.classes.FileSystem.Partitions;
 using BraviRex.classes.FileSystem;
 using BraviRex.classes;
 
@@ -272,7 +271,7 @@ namespace BraviRex.Controls.DriveImage
                     tempBS = fsize - offset;
                 byte[] stdata = new byte[tempBS];
 
-               stdata=BraviRex.RenveTec.FileSystem.ReadSectorsOverlappedStatic(driveH, _offset  + offset, readBlockSize, ref IsError);
+               stdata=RenveTec.FileSystem.ReadSectorsOverlappedStatic(driveH, _offset  + offset, readBlockSize, ref IsError);
 
                // Only tempBS bytes are written. A block is written even when IsError is set, so
                // every source offset keeps its position in the image.

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
-using explorer;
 using BraviRex;
 using RenveTec;
 using System.ComponentModel;
@@ -11,7 +10,6 @@ using System.Drawing.Drawing2D;
 using System.Threading;
 using BraviRex.Signatures;
 using FileRescueLib;
-using BraviRex.Commands;
 
 namespace BraviRex.Controls.FullScan
 {

@@ -9,8 +9,7 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using BraviRex.Controls.Preview.TypesPreview;
-using BraviRex.Signatures.Signatures;
-using decoder;
+using static BraviRex.Signatures.Signatures;
 
 namespace BraviRex.Controls.Preview
 {
