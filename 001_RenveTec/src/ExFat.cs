@@ -226,7 +226,7 @@ namespace RenveTec
 
                 for (int i = 1; i < Clusters.Count; i++)
                 {
-                    if (rn.StartCluster + rn.Length + 1 != Clusters[i])
+                    if (rn.StartCluster + rn.Length != Clusters[i])
                     {
                         runs.Add(new DataRun() { Length = rn.Length, StartCluster = rn.StartCluster });
                         rn = new DataRun();
@@ -673,7 +673,7 @@ namespace RenveTec
                 }
                 long size = 0;
                 byte[] bytes;
-                BinaryWriter wr = new BinaryWriter(File.OpenWrite(Path));
+                BinaryWriter wr = new BinaryWriter(File.Create(Path));
 
                 foreach (uint cluster in Clusters)
                 {
@@ -706,11 +706,11 @@ namespace RenveTec
             }
             else
             {
-                BinaryWriter wr = new BinaryWriter(File.OpenWrite(Path));
+                BinaryWriter wr = new BinaryWriter(File.Create(Path));
                 long size = 0;
 
                 int SectorGro = (100) * (int)(this.BytesPerSector);
-                long fisize = FI.Size / this.BytesPerSector;
+                long fisize = (FI.Size + this.BytesPerSector - 1) / this.BytesPerSector;
                 for (long i = (long)FI.FirstFileSector; i < (long)FI.FirstFileSector + fisize; i += 100)
                 {
                     if (size + SectorGro > FI.Size)
@@ -801,7 +801,7 @@ namespace RenveTec
                 MemoryStream res = new MemoryStream();
                 long size = 0;
 
-                long fisize = FI.Size / BytesPerSector;
+                long fisize = (FI.Size + BytesPerSector - 1) / BytesPerSector;
                 long start = (int)(SectorsOffset * BytesPerSector);
 
                 long curSectorSize = 0;
@@ -841,7 +841,7 @@ namespace RenveTec
         {
             FSSettings settings = new FSSettings();
             settings.SectorsInCluster = this.SectorsInCluster;
-            settings.Size = this.BPB_TotSec32 * (UInt64)this.BytesPerSector;
+            settings.Size = this.TotalSectors * (UInt64)this.BytesPerSector;
             settings.SectorSize = this.BytesPerSector;
             settings.FirstDataSector = FirstDataSector;
 

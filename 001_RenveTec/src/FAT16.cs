@@ -182,7 +182,7 @@ namespace RenveTec
 
                 if (FATType == FileSystemTypes.FAT16)
                 {
-                    while (FatClusters[StartCluster] < 0xFFF8)
+                    while (2 < FatClusters[StartCluster] && FatClusters[StartCluster] < 0xFFF8)
                     {
                         if (clusters.Contains(FatClusters[StartCluster]))
                         {
@@ -202,7 +202,7 @@ namespace RenveTec
                     currentDataRun.Length = 1;
                     for (int i =1;i < clusters.Count;i++)
                     {
-                        if (currentDataRun.StartCluster + currentDataRun.Length + 1 != clusters[i])// Если кластер, полученный из FAT не является следующим, то конец текущего кластерного сегмента.
+                        if (currentDataRun.StartCluster + currentDataRun.Length != clusters[i])// Если кластер, полученный из FAT не является следующим, то конец текущего кластерного сегмента.
                         {
                             RetValue.Add(new DataRun() { Length = currentDataRun.Length, StartCluster = currentDataRun.StartCluster });
                             currentDataRun = new DataRun();
@@ -518,7 +518,7 @@ namespace RenveTec
             {
                 clusters.Add(currentCluster);
 
-                while (FatClusters[currentCluster] < 0xFFF8)
+                while (2 < FatClusters[currentCluster] && FatClusters[currentCluster] < 0xFFF8)
                 {
                     if (clusters.Contains(FatClusters[currentCluster]))
                     {
@@ -815,7 +815,7 @@ namespace RenveTec
 	            }
                 long recoveredBytes = 0;
                 byte[] bytes;
-                System.IO.BinaryWriter bw = new System.IO.BinaryWriter(System.IO.File.OpenWrite(Path));
+                System.IO.BinaryWriter bw = new System.IO.BinaryWriter(System.IO.File.Create(Path));
                 foreach(uint clusterNumber in clusters)
                 {
                     if (clusterNumber == 0)
@@ -859,7 +859,7 @@ namespace RenveTec
             else
             {
                 // Error! No data runs!!!
-                System.IO.BinaryWriter bw = new System.IO.BinaryWriter(System.IO.File.OpenWrite(Path));
+                System.IO.BinaryWriter bw = new System.IO.BinaryWriter(System.IO.File.Create(Path));
                 {
                     long recoveredSize = 0;
                     {
@@ -867,7 +867,7 @@ namespace RenveTec
                         byte[] bytes;
                             int readSize = (int)BytesPerSector * 100;
                             {
-                                long count = FI.Size / (int)BytesPerSector;
+                                long count = (FI.Size + BytesPerSector - 1) / (int)BytesPerSector;
                                 for (long i = (long)FI.FirstFileSector; i < ((long)FI.FirstFileSector + count); i+=100)
                                 {
                                     if (recoveredSize + readSize > FI.Size)
@@ -959,7 +959,7 @@ namespace RenveTec
             long recoveredSize = 0;
             {
                 byte[] bytes;
-                long count = FI.Size / (int)BytesPerSector;
+                long count = (FI.Size + BytesPerSector - 1) / (int)BytesPerSector;
 
                 long firstSectorOffset = SectorsOffset * (long)(uint)BytesPerSector;
                 long readSize0 = 0;
@@ -995,7 +995,7 @@ namespace RenveTec
         {
             FSSettings fss = new FSSettings();
             fss.SectorsInCluster = this.SectorsInCluster;
-            fss.Size = this.BPB_TotSec32 * this.BytesPerSector;
+            fss.Size = this.TotalSectors * this.BytesPerSector;
             fss.SectorSize = this.BytesPerSector;
             fss.FirstDataSector = this.FirstDataSector;
             

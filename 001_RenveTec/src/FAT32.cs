@@ -276,7 +276,7 @@ namespace RenveTec
 
                 for (int i = 1; i < ClusterNumbers.Count; i++)
                 {
-                    if ((DR_run.StartCluster + DR_run.Length + 1) != ClusterNumbers[i])
+                    if ((DR_run.StartCluster + DR_run.Length) != ClusterNumbers[i])
                     {
                         DataRuns.Add(new DataRun { Length = DR_run.Length, StartCluster = DR_run.StartCluster });
                         DR_run = new DataRun();
@@ -757,7 +757,7 @@ namespace RenveTec
 
                 long totalLen = 0;
 
-                System.IO.BinaryWriter bw = new BinaryWriter(File.OpenWrite(Path));
+                System.IO.BinaryWriter bw = new BinaryWriter(File.Create(Path));
 
                 foreach (uint cluster in ClustersAll)
                 {
@@ -799,7 +799,7 @@ namespace RenveTec
             }
             else
             {
-                BinaryWriter bw = new BinaryWriter(File.OpenWrite(Path));
+                BinaryWriter bw = new BinaryWriter(File.Create(Path));
 
 
                 long totalLen = 0;
@@ -808,7 +808,7 @@ namespace RenveTec
                 int cnt = ((int)this.BytesPerSector) * 100;
 
 
-                long numberOfSectors = FI.Size / (int)this.BytesPerSector;
+                long numberOfSectors = (FI.Size + this.BytesPerSector - 1) / (int)this.BytesPerSector;
 
                 for (long k = (long)FI.FirstFileSector; k < (long)FI.FirstFileSector + numberOfSectors; k += 100)
                 {
@@ -918,7 +918,7 @@ namespace RenveTec
 
                 int cnt = ((int)this.BytesPerSector) * 100;
 
-                long numberOfSectors = FI.Size / (int)this.BytesPerSector;
+                long numberOfSectors = (FI.Size + this.BytesPerSector - 1) / (int)this.BytesPerSector;
 
                 int skipBytes = SectorsOffset * (int)this.BytesPerSector;
 

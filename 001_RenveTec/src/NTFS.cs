@@ -212,16 +212,17 @@ namespace RenveTec
                 FileSystem.SendMessageToLog(ex.StackTrace);
             }
 
-            FileSystem.SendMessageToLog("MFT.DataRuns.Count->" + file.DataRuns.Count.ToString());
-            
             if (file == null)
             {
                 FileSystem.SendMessageToLog("MFT Error. => null");
+                return Files;
             }
             else if (file.DataRuns == null)
             {
                 FileSystem.SendMessageToLog("MFT DataRuns Error. => null");
+                return Files;
             }
+            FileSystem.SendMessageToLog("MFT.DataRuns.Count->" + file.DataRuns.Count.ToString());
 
             UInt32 RecordNumber = 0;
 
@@ -422,9 +423,9 @@ namespace RenveTec
 
                     if (RelativeClusterNumber == 0) break;
 
-                    ulong temp = (RelativeClusterNumber * SectorsInCluster) + ((ulong)SectorsOffset % SectorsInCluster);
+                    ulong temp = (ulong)RelativeClusterNumber * SectorsInCluster;
 
-                    _sectorsOffset = SectorsOffset % SectorsInCluster;
+                    _sectorsOffset = i == CountInCluster ? SectorsOffset % SectorsInCluster : 0;
 
                     for (int j = _sectorsOffset; j < SectorsInCluster; j++)
                     {
@@ -458,7 +459,7 @@ namespace RenveTec
                 long length = 0;
                 long written = 0;
 
-                long max_length = FI.Size / (int)BytesPerSector;
+                long max_length = (FI.Size + BytesPerSector - 1) / (int)BytesPerSector;
                 int per_count = 100;
 
                 byte[] _bytes;
@@ -511,7 +512,7 @@ namespace RenveTec
 
                 long length = 0;
 
-                BinaryWriter file = new BinaryWriter(System.IO.File.OpenWrite(Path));
+                BinaryWriter file = new BinaryWriter(System.IO.File.Create(Path));
 
                 if (FI.Content != null)
                 {
@@ -550,14 +551,14 @@ namespace RenveTec
             }
             else 
             {
-                BinaryWriter file = new BinaryWriter(System.IO.File.OpenWrite(Path));
+                BinaryWriter file = new BinaryWriter(System.IO.File.Create(Path));
 
                 long length = 0;
 
                 byte[] _bytes;
                 int per_count = (int)BytesPerSector * 100;
 
-                long max_length = FI.Size / BytesPerSector;
+                long max_length = (FI.Size + BytesPerSector - 1) / BytesPerSector;
 
                 for (long i = (long)FI.FirstFileSector; i < ((long)FI.FirstFileSector + max_length); i+=100)
                 {

@@ -499,7 +499,7 @@ namespace RenveTec.FAT
             List<uint> Clusters = FI.GetClusterChain();
             long size = 0;
             byte[] bytes;
-            BinaryWriter bw = new BinaryWriter(File.OpenWrite(Path));
+            BinaryWriter bw = new BinaryWriter(File.Create(Path));
             foreach (uint cluster in Clusters)
             {
                 if (cluster == 0)
