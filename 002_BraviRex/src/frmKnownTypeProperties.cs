@@ -60,10 +60,12 @@ namespace BraviRex
         }
 
         /// <summary>
-        /// The form closes with DialogResult.OK through the button's own setting.
+        /// Saves the group, the only field the window lets the user change, into the type. The
+        /// form closes with DialogResult.OK through the button's own setting.
         /// </summary>
         private void btnOK_Click(object sender, EventArgs e)
         {
+            TypeData.Group = comboMoreGroup.Text;
         }
     }
 }

@@ -62,8 +62,7 @@ namespace BraviRex
             try
             {
                 CommonLibrary.SafeProcStart.Start(UI.URL);
-                // The window closes only when the link was started. On failure the error is
-                // dropped and the window stays open.
+                // SafeProcStart logs a failure instead of throwing, so the window closes either way.
                 Close();
             }
             catch { }

@@ -1144,7 +1144,7 @@ namespace BraviRex.Controls
 
 			btnAddproc(btn);
 			btn.fFocus = true;
-			if (frmA != null) frmA.Dispose();
+			if (frmA != null) frmA.Close();
 			// TotalFiles counts every file found, not just the filtered ones, so the full-scan
 			// offer appears only when nothing at all was found.
 			if (statistic.TotalFiles == 0)

@@ -137,7 +137,7 @@ namespace BraviRex.Controls.DriveImage
         /// </summary>
         private void tbStop_Click(object sender, EventArgs e)
         {
-            btn.DisposeButton(btn);
+            btn.DisposeButton();
         }
 
         private void btn_Disposed(object sender, EventArgs e)

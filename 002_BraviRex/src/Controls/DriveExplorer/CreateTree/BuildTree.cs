@@ -113,7 +113,7 @@ namespace BraviRex.Controls.DriveExplorer.CreateTree
 
                 }
             }
-            l = SortHelper.Sort(l);
+            l = SortHelper.Sort(l, ucDriveExplorer.SortVariant.NameUp);
             // ShowDialog blocks until CreateTreeForm has added every node, so CurrentNode is
             // complete when this method returns.
             CreateTreeForm ctf = new CreateTreeForm(CurrentNode, l, drv);

@@ -1,0 +1,157 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using BraviRex;
+using BraviRex.Controls;
+using BraviRex.Controls.DriveExplorer;
+using RenveTec;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// Opening a FAT drive and browsing it (issue 7): the explorer as frmMain.Analize opens it.
+    /// </summary>
+    public class BrowseTests
+    {
+        [Fact]
+        public void OpenedFat16Image_ShowsFilesAndRegroupsSortsFiltersAndMarks()
+        {
+            string img = TestImages.Fat(16, 16);
+            TestImages.MkDir(img, "DOCS");
+            TestImages.Copy(img, "DOCS/A.TXT", TestImages.Bytes(3000, 1));
+            TestImages.Copy(img, "DOCS/B.TXT", TestImages.Bytes(1000, 2));
+            TestImages.Copy(img, "PIC.JPG", TestImages.Jpeg);
+            TestImages.Copy(img, "OLD.TXT", TestImages.Bytes(2000, 3));
+            TestImages.Delete(img, "OLD.TXT");
+
+            RunSta(delegate
+            {
+                new Settings().Load();
+                Settings.settings.ShowPreview = false;
+                Settings.settings.ShowProperty = false;
+                Settings.settings.ShowStatisticDive = false;
+                Settings.settings.NotShowLiteScanResult = true;
+                Settings.settings.RunFullscan = false;
+                ExtHelper.CreateIcoList();
+                frmMain form = new frmMain();
+                IntPtr handle = form.Handle;
+                try
+                {
+                    // What frmMain.Analize does for a loaded image (the drive list's selection
+                    // handler needs the tool bar that frmMain's Load makes).
+                    ucDriveExplorer drv = new ucDriveExplorer();
+                    drv.Init(new ImageDrive(img), null, true);
+                    Assert.Same(drv, form.pContent.Controls[0]);
+                    Pump(() => drv.list != null && drv.list.Count > 0);
+
+                    // The root folder lists the folder first, then the files, the deleted one too.
+                    Assert.Equal("DOCS", drv.list[0].Name);
+                    FileInformation pic = drv.list.Single(f => f.Name == "PIC.JPG");
+                    FileInformation old = drv.list.Single(f => f.IsDeleted);
+                    Assert.Equal(TestImages.Jpeg.Length, pic.Size);
+                    Assert.Equal(2000, old.Size);
+                    Statistic.statisticExt txt = drv.fileStatistic.StatisticList.Single(s => s.ext == ".txt");
+                    Assert.Equal(new long[] { 2, 4000, 1, 2000 }, new[] { txt.countExists, txt.sizeExists, txt.countDeleted, txt.sizeDeleted });
+
+                    // A click on the Size header sorts up, a second one down; folders stay first.
+                    ClickColumn(drv, 1);
+                    Assert.Equal(new[] { "DOCS", old.Name, "PIC.JPG" }, drv.list.Select(f => f.Name).ToArray());
+                    ClickColumn(drv, 1);
+                    Assert.Equal(new[] { "DOCS", "PIC.JPG", old.Name }, drv.list.Select(f => f.Name).ToArray());
+
+                    // Checking the folder's box in the list checks its files.
+                    FileInformation docs = drv.list[0];
+                    docs.chekstate = CheckState.Checked;
+                    drv.CheckItem(docs.FileReference, CheckState.Checked, docs.Name);
+                    Assert.Equal(2, drv.CheckedList.Count);
+
+                    // The Type view groups the files by extension; the ".txt" group holds checked
+                    // and unchecked files.
+                    ClickButton(drv, "btnType");
+                    _explorer.Tree.TreeNodeAdv root = drv.treeFolder.Root.Children[0];
+                    Pump(() => root.Children.Count == 2);
+                    Dictionary<string, CheckState> groups = root.Children.ToDictionary(c => ((_explorer.Tree.Node)c.Tag).Text, c => ((_explorer.Tree.Node)c.Tag).CheckState);
+                    Assert.Equal(CheckState.Indeterminate, groups[".txt"]);
+                    Assert.Equal(CheckState.Unchecked, groups[".jpg"]);
+
+                    // View > Filters > Existing Files off leaves the deleted file alone.
+                    ClickButton(drv, "btnNormal");
+                    drv.ShowExists = false;
+                    Pump(() => drv.list != null && drv.list.Count == 1);
+                    Assert.True(drv.list[0].IsDeleted);
+                }
+                finally
+                {
+                    form.Dispose();
+                }
+            });
+        }
+
+        [Fact]
+        public void SortHelper_KeepsFoldersFirstAndOrdersTiesByName()
+        {
+            FileInformation dirB = new FileInformation { Name = "b", IsFile = false };
+            FileInformation dirA = new FileInformation { Name = "A", IsFile = false };
+            FileInformation small = new FileInformation { Name = "z.txt", IsFile = true, Size = 10 };
+            FileInformation big = new FileInformation { Name = "c.txt", IsFile = true, Size = 99 };
+            FileInformation same = new FileInformation { Name = "a.txt", IsFile = true, Size = 10 };
+            List<FileInformation> list = new List<FileInformation> { big, small, dirB, same, dirA };
+
+            Assert.Equal(new[] { dirA, dirB, same, small, big }, SortHelper.Sort(list, ucDriveExplorer.SortVariant.SizeUp));
+            Assert.Equal(new[] { dirB, dirA, big, small, same }, SortHelper.Sort(list, ucDriveExplorer.SortVariant.SizeDown));
+            Assert.Equal(new[] { dirA, dirB, same, big, small }, SortHelper.Sort(list, ucDriveExplorer.SortVariant.NameUp));
+        }
+
+        /// <summary>
+        /// Pumps the UI thread's messages until done holds, for at most 30 s.
+        /// </summary>
+        private static void Pump(Func<bool> done)
+        {
+            DateTime end = DateTime.Now.AddSeconds(30);
+            while (!done() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            Assert.True(done());
+        }
+
+        private static void ClickColumn(ucDriveExplorer drv, int column)
+        {
+            typeof(ListView).GetMethod("OnColumnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(drv.childLV, new object[] { new ColumnClickEventArgs(column) });
+        }
+
+        private static void ClickButton(ucDriveExplorer drv, string name)
+        {
+            ((ToolStripButton)typeof(ucDriveExplorer).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(drv)).PerformClick();
+            Application.DoEvents();
+        }
+
+        private static void RunSta(ThreadStart body)
+        {
+            Exception error = null;
+            Thread t = new Thread(delegate ()
+            {
+                try
+                {
+                    body();
+                }
+                catch (Exception ex)
+                {
+                    error = ex;
+                }
+            });
+            t.SetApartmentState(ApartmentState.STA);
+            t.Start();
+            Assert.True(t.Join(TimeSpan.FromMinutes(2)), "the UI thread did not finish");
+            if (error != null)
+            {
+                throw new Exception("UI thread failed", error);
+            }
+        }
+    }
+}
