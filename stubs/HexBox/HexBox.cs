@@ -76,7 +76,7 @@ namespace Be.Windows.Forms
         public event EventHandler CurrentLineChanged;
 
         /// <summary>
-        /// Raised when the first visible line, <see cref="CurrentLineM"/>, changes.
+        /// Raised when the view is drawn with another first line, <see cref="CurrentLineM"/>.
         /// </summary>
         public event EventHandler CurrentLineChangedM;
 
@@ -348,11 +348,6 @@ namespace Be.Windows.Forms
 
         void RaiseChanges()
         {
-            if (this.CurrentLineM != this.lastLineM)
-            {
-                this.lastLineM = this.CurrentLineM;
-                if (this.CurrentLineChangedM != null) this.CurrentLineChangedM(this, EventArgs.Empty);
-            }
             if (this.CurrentLine != this.lastLine)
             {
                 this.lastLine = this.CurrentLine;
@@ -444,6 +439,13 @@ namespace Be.Windows.Forms
         {
             base.OnPaint(e);
             Graphics g = e.Graphics;
+            // Reported when a new top line is drawn, so that a series of scrolls ends before the owner
+            // hears of it (ucHexBox's go-to reads its sector box between two scrolls).
+            if (this.CurrentLineM != this.lastLineM)
+            {
+                this.lastLineM = this.CurrentLineM;
+                if (this.CurrentLineChangedM != null) this.CurrentLineChangedM(this, EventArgs.Empty);
+            }
             if (this.lineInfoVisible)
             {
                 g.FillRectangle(Brushes.Gray, 0, 0, this.OffsetWidth, this.ClientSize.Height);

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -28,25 +29,12 @@ namespace Tests
             TestImages.Copy(img, "OLD.TXT", TestImages.Bytes(2000, 3));
             TestImages.Delete(img, "OLD.TXT");
 
-            RunSta(delegate
+            UiThread.Run(delegate
             {
-                new Settings().Load();
-                Settings.settings.ShowPreview = false;
-                Settings.settings.ShowProperty = false;
-                Settings.settings.ShowStatisticDive = false;
-                Settings.settings.NotShowLiteScanResult = true;
-                Settings.settings.RunFullscan = false;
-                ExtHelper.CreateIcoList();
-                frmMain form = new frmMain();
-                IntPtr handle = form.Handle;
+                frmMain form = UiThread.Open(img, false);
                 try
                 {
-                    // What frmMain.Analize does for a loaded image (the drive list's selection
-                    // handler needs the tool bar that frmMain's Load makes).
-                    ucDriveExplorer drv = new ucDriveExplorer();
-                    drv.Init(new ImageDrive(img), null, true);
-                    Assert.Same(drv, form.pContent.Controls[0]);
-                    Pump(() => drv.list != null && drv.list.Count > 0);
+                    ucDriveExplorer drv = (ucDriveExplorer)form.pContent.Controls[0];
 
                     // The root folder lists the folder first, then the files, the deleted one too.
                     Assert.Equal("DOCS", drv.list[0].Name);
@@ -73,7 +61,7 @@ namespace Tests
                     // and unchecked files.
                     ClickButton(drv, "btnType");
                     _explorer.Tree.TreeNodeAdv root = drv.treeFolder.Root.Children[0];
-                    Pump(() => root.Children.Count == 2);
+                    UiThread.Pump(() => root.Children.Count == 2);
                     Dictionary<string, CheckState> groups = root.Children.ToDictionary(c => ((_explorer.Tree.Node)c.Tag).Text, c => ((_explorer.Tree.Node)c.Tag).CheckState);
                     Assert.Equal(CheckState.Indeterminate, groups[".txt"]);
                     Assert.Equal(CheckState.Unchecked, groups[".jpg"]);
@@ -81,7 +69,7 @@ namespace Tests
                     // View > Filters > Existing Files off leaves the deleted file alone.
                     ClickButton(drv, "btnNormal");
                     drv.ShowExists = false;
-                    Pump(() => drv.list != null && drv.list.Count == 1);
+                    UiThread.Pump(() => drv.list != null && drv.list.Count == 1);
                     Assert.True(drv.list[0].IsDeleted);
                 }
                 finally
@@ -106,20 +94,6 @@ namespace Tests
             Assert.Equal(new[] { dirA, dirB, same, big, small }, SortHelper.Sort(list, ucDriveExplorer.SortVariant.NameUp));
         }
 
-        /// <summary>
-        /// Pumps the UI thread's messages until done holds, for at most 30 s.
-        /// </summary>
-        private static void Pump(Func<bool> done)
-        {
-            DateTime end = DateTime.Now.AddSeconds(30);
-            while (!done() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            Assert.True(done());
-        }
-
         private static void ClickColumn(ucDriveExplorer drv, int column)
         {
             typeof(ListView).GetMethod("OnColumnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(drv.childLV, new object[] { new ColumnClickEventArgs(column) });
@@ -129,29 +103,6 @@ namespace Tests
         {
             ((ToolStripButton)typeof(ucDriveExplorer).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(drv)).PerformClick();
             Application.DoEvents();
-        }
-
-        private static void RunSta(ThreadStart body)
-        {
-            Exception error = null;
-            Thread t = new Thread(delegate ()
-            {
-                try
-                {
-                    body();
-                }
-                catch (Exception ex)
-                {
-                    error = ex;
-                }
-            });
-            t.SetApartmentState(ApartmentState.STA);
-            t.Start();
-            Assert.True(t.Join(TimeSpan.FromMinutes(2)), "the UI thread did not finish");
-            if (error != null)
-            {
-                throw new Exception("UI thread failed", error);
-            }
         }
     }
 }

@@ -23,7 +23,7 @@ namespace Tests
         public void DriveViewGoesToSectorAndFindsAndFileViewShowsTheFileBytes()
         {
             string img = TestImages.Fat(16, 16);
-            // LIVE.BIN spans more than one 64 KiB page of the file view.
+            // LIVE.BIN spans more than one 64 KiB page of the file view; GONE.BIN two 2 KiB clusters.
             byte[] live = TestImages.Bytes(70000, 1);
             byte[] gone = TestImages.Bytes(3000, 2);
             TestImages.Copy(img, "LIVE.BIN", live);
@@ -49,7 +49,7 @@ namespace Tests
                     Assert.Equal("of 32768", items["lblSectorsOf"].Text);
                     Assert.Equal(disk.Length, view.ByteProvider.Length);
                     Assert.Equal(0, view.CurrentLineM);
-                    Assert.Equal(disk.Take(512), Read(view.ByteProvider, 0, 512));
+                    Assert.Equal(disk.Take(512).ToArray(), Read(view.ByteProvider, 0, 512));
 
                     items["toolStripButton1"].PerformClick();
                     Assert.Equal(8, view.BytesPerLine);
@@ -60,7 +60,10 @@ namespace Tests
                     items["sectorCount"].Text = "30000";
                     items["toolStripButton3"].PerformClick();
                     Assert.Equal(30000 * 512, view.CurrentLineM);
-                    Assert.Equal("30000", items["sectorCount"].Text);
+                    // Previous sector; the sector box follows the view once it is drawn.
+                    items["toolStripButton5"].PerformClick();
+                    Assert.Equal(29999 * 512, view.CurrentLineM);
+                    Pump(() => items["sectorCount"].Text == "29999");
 
                     // Find (match case off), then Next goes to the following match.
                     items["tbHexFind"].PerformClick();
@@ -99,7 +102,7 @@ namespace Tests
         }
 
         /// <summary>
-        /// The hex box of the viewer opened last, once its Load has run; the viewer is closed.
+        /// The hex box of the viewer opened last, once its Load has run.
         /// </summary>
         private static ucHexBox HexBoxOf(frmMain form)
         {

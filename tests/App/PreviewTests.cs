@@ -31,9 +31,10 @@ namespace Tests
             TestImages.Copy(img, "PHOTO.JPG", Picture(ImageFormat.Jpeg));
             TestImages.Delete(img, "PHOTO.JPG");
 
-            RunSta(delegate
+            UiThread.Run(delegate
             {
-                frmMain form = Open(img);
+                BraviRex.Signatures.Signatures.LoadSignatures();
+                frmMain form = UiThread.Open(img, true);
                 try
                 {
                     ucDriveExplorer drv = form.pContent.Controls[0] as ucDriveExplorer;
@@ -84,7 +85,7 @@ namespace Tests
         private static Control Shown(ucDriveExplorer drv)
         {
             Panel panel = drv.ucPreview1.Controls.OfType<Panel>().Single();
-            Pump(() => panel.Controls.Count == 1 && !(panel.Controls[0] is ucPreviewWait));
+            UiThread.Pump(() => panel.Controls.Count == 1 && !(panel.Controls[0] is ucPreviewWait));
             return panel.Controls[0];
         }
 
@@ -108,70 +109,6 @@ namespace Tests
                 }
                 bmp.Save(ms, format);
                 return ms.ToArray();
-            }
-        }
-
-        /// <summary>
-        /// Opens the image as Drive > Open Drive Files opens a loaded image, with both
-        /// detail panes on.
-        /// </summary>
-        private static frmMain Open(string img)
-        {
-            new Settings().Load();
-            Settings.settings.ShowPreview = true;
-            Settings.settings.ShowProperty = true;
-            Settings.settings.ShowStatisticDive = false;
-            Settings.settings.NotShowLiteScanResult = true;
-            Settings.settings.RunFullscan = false;
-            ExtHelper.CreateIcoList();
-            BraviRex.Signatures.Signatures.LoadSignatures();
-            frmMain form = new frmMain();
-            IntPtr handle = form.Handle;
-            // What frmMain.Analize does for a loaded image (the drive list's selection handler
-            // needs the tool bar that frmMain's Load makes).
-            ucDriveExplorer drv = new ucDriveExplorer();
-            drv.Init(new ImageDrive(img), null, true);
-            Pump(() => drv.list != null && drv.list.Count > 0);
-            return form;
-        }
-
-        /// <summary>
-        /// Pumps the UI thread's messages until done holds, for at most 30 s.
-        /// </summary>
-        private static void Pump(Func<bool> done)
-        {
-            DateTime end = DateTime.Now.AddSeconds(30);
-            while (!done() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            Assert.True(done());
-        }
-
-        private static void RunSta(ThreadStart body)
-        {
-            Exception error = null;
-            Thread t = new Thread(delegate ()
-            {
-                try
-                {
-                    // The program runs inside Application.Run, which installs this context; the
-                    // explorer's BackgroundWorkers post their completion through it.
-                    SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-                    body();
-                }
-                catch (Exception ex)
-                {
-                    error = ex;
-                }
-            });
-            t.SetApartmentState(ApartmentState.STA);
-            t.Start();
-            Assert.True(t.Join(TimeSpan.FromMinutes(2)), "the UI thread did not finish");
-            if (error != null)
-            {
-                throw new Exception("UI thread failed", error);
             }
         }
     }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -33,9 +34,9 @@ namespace Tests
             string target = TestImages.NewFolder();
             string docs = Path.Combine(target, "DOCS");
 
-            RunSta(delegate
+            UiThread.Run(delegate
             {
-                frmMain form = Open(img);
+                frmMain form = UiThread.Open(img, false);
                 try
                 {
                     ucDriveExplorer drv = form.pContent.Controls[0] as ucDriveExplorer;
@@ -84,69 +85,7 @@ namespace Tests
             rec.btnRecover.PerformClick();
             if (cancel)
                 rec.btnCancel.PerformClick();
-            Pump(() => rec.IsDisposed);
-        }
-
-        /// <summary>
-        /// Opens the image as Drive > Open Drive Files opens a loaded image.
-        /// </summary>
-        private static frmMain Open(string img)
-        {
-            new Settings().Load();
-            Settings.settings.ShowPreview = false;
-            Settings.settings.ShowProperty = false;
-            Settings.settings.ShowStatisticDive = false;
-            Settings.settings.NotShowLiteScanResult = true;
-            Settings.settings.RunFullscan = false;
-            ExtHelper.CreateIcoList();
-            frmMain form = new frmMain();
-            IntPtr handle = form.Handle;
-            // What frmMain.Analize does for a loaded image (the drive list's selection handler
-            // needs the tool bar that frmMain's Load makes).
-            ucDriveExplorer drv = new ucDriveExplorer();
-            drv.Init(new ImageDrive(img), null, true);
-            Pump(() => drv.list != null && drv.list.Count > 0);
-            return form;
-        }
-
-        /// <summary>
-        /// Pumps the UI thread's messages until done holds, for at most 30 s.
-        /// </summary>
-        private static void Pump(Func<bool> done)
-        {
-            DateTime end = DateTime.Now.AddSeconds(30);
-            while (!done() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            Assert.True(done());
-        }
-
-        private static void RunSta(ThreadStart body)
-        {
-            Exception error = null;
-            Thread t = new Thread(delegate ()
-            {
-                try
-                {
-                    // The program runs inside Application.Run, which installs this context; the
-                    // explorer's BackgroundWorkers post their completion through it.
-                    SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-                    body();
-                }
-                catch (Exception ex)
-                {
-                    error = ex;
-                }
-            });
-            t.SetApartmentState(ApartmentState.STA);
-            t.Start();
-            Assert.True(t.Join(TimeSpan.FromMinutes(2)), "the UI thread did not finish");
-            if (error != null)
-            {
-                throw new Exception("UI thread failed", error);
-            }
+            UiThread.Pump(() => rec.IsDisposed);
         }
     }
 }

@@ -20,7 +20,7 @@ namespace Tests
         [Fact]
         public void SettingsOkStoresForTheNextStartCancelChangesNothingAndTheTabsListTypesAndLanguages()
         {
-            WithOwnSettings(delegate
+            UiThread.Run(delegate
             {
                 BraviRex.Signatures.Signatures.LoadSignatures();
 
@@ -61,7 +61,7 @@ namespace Tests
         [Fact]
         public void FileTypePropertiesOkKeepsTheChosenGroupThroughTheRegistry()
         {
-            WithOwnSettings(delegate
+            UiThread.Run(delegate
             {
                 KnownFileTypes.Types.Clear();
                 KnownFileTypes.Types.Add(new KnownFileType { ID = 1, Title = "JPEG", Group = "Images" });
@@ -83,7 +83,7 @@ namespace Tests
         [Fact]
         public void AboutShowsTheTrialLicenceAndItsEnterCodeWindowRefusesAMadeUpKey()
         {
-            WithOwnSettings(delegate
+            UiThread.Run(delegate
             {
                 frmMain form = new frmMain();
                 IntPtr handle = form.Handle;
@@ -139,41 +139,6 @@ namespace Tests
         private static T Find<T>(Control parent, string name) where T : Control
         {
             return (T)parent.Controls.Find(name, true).Single();
-        }
-
-        /// <summary>
-        /// Runs the body on an STA thread with fresh default settings under a registry path of its
-        /// own, removed afterwards.
-        /// </summary>
-        private static void WithOwnSettings(ThreadStart body)
-        {
-            Exception error = null;
-            Thread t = new Thread(delegate ()
-            {
-                string path = Settings.SettingsPath;
-                Settings.SettingsPath = @"Software\BraviRexTest" + Guid.NewGuid().ToString("N");
-                try
-                {
-                    new Settings().Load();
-                    body();
-                }
-                catch (Exception ex)
-                {
-                    error = ex;
-                }
-                finally
-                {
-                    Registry.CurrentUser.DeleteSubKeyTree(Settings.SettingsPath, false);
-                    Settings.SettingsPath = path;
-                }
-            });
-            t.SetApartmentState(ApartmentState.STA);
-            t.Start();
-            Assert.True(t.Join(TimeSpan.FromMinutes(2)), "the UI thread did not finish");
-            if (error != null)
-            {
-                throw new Exception("UI thread failed", error);
-            }
         }
     }
 }

@@ -59,23 +59,6 @@ namespace BraviRex.AnalyzeWait
             }
         }
 
-        /// <summary>
-        /// Disposing the window also ends its modal wait, as Close does: the explorer ends its
-        /// first wait with Dispose.
-        /// </summary>
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && this.Visible)
-            {
-                this.Close();
-            }
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
             timer.Stop();

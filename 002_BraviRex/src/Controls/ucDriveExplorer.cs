@@ -522,11 +522,11 @@ namespace BraviRex.Controls
 				workerThr = new Thread(workerThread);
 				workerThr.Priority = ThreadPriority.Lowest;
 
-				workerThr.Start(this.fsi);
 				frmA = new frmAnalyze(true);
 				frmA.StringForView = Constants.DriveExplorer_FoundRecords;
 				frmA.Text = string.Format( Constants.DriveExplorer_OpenDrive, fsi.Name);
 				frmA.Canceled += new EventHandler(frmA_Canceled);
+				workerThr.Start(this.fsi);
 				frmA.ShowDialog(this);
 			}
 
@@ -824,6 +824,7 @@ namespace BraviRex.Controls
 			{
 				this.ucFilePrevHexMeta.Dock = DockStyle.Bottom;
 				this.splitter2.Dock = DockStyle.Bottom;
+				this.splitter2.Height = 4;
 				if (this.childLV.Height < 150)
 				{
 					this.ucFilePrevHexMeta.Height /= 2;
@@ -833,6 +834,7 @@ namespace BraviRex.Controls
 			{
 				this.ucFilePrevHexMeta.Dock = DockStyle.Right;
 				this.splitter2.Dock = DockStyle.Right;
+				this.splitter2.Width = 4;
 				if (this.childLV.Width < 150)
 				{
 					this.ucFilePrevHexMeta.Width /= 2;

@@ -46,12 +46,14 @@ namespace BraviRex.Controls.FileProperties
 
         /// <summary>
         /// Closing the tab turns the metadata pane off in the explorer and disposes this control.
+        /// The handler is detached first: ShowProperty = false disposes the button again, and
+        /// Mono's Dispose raises Disposed again on a second call.
         /// </summary>
         void btn_Disposed(object sender, EventArgs e)
         {
+            btn.Disposed -= new EventHandler(btn_Disposed);
             drv.ShowProperty = false;
             IsInit = false;
-            btn.Disposed -= new EventHandler(btn_Disposed);
             this.Dispose();
         }
 

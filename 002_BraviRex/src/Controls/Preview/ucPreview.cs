@@ -58,9 +58,9 @@ namespace BraviRex.Controls.Preview
         /// </summary>
         void btn_Disposed(object sender, EventArgs e)
         {
+            btn.Disposed -= new EventHandler(btn_Disposed);
             drv.ShowPreview = false;
             IsInit = false;
-            btn.Disposed -= new EventHandler(btn_Disposed);
             this.Dispose();
         }
 
