@@ -908,6 +908,15 @@ namespace RenveTec
                 {
                     clusters[i] = clusters[i] + (uint)RootDirSectors / SectorsInCluster - 2;
                 }
+                long clusterSize = SectorsInCluster * BytesPerSector;
+                if ((clusters.Count == 1) && (FI.Size > clusterSize))
+                {
+                    int count = (int)Math.Ceiling((double)FI.Size / (double)clusterSize);
+                    for (uint i = 1; i < (count + 1); i++)
+                    {
+                        clusters.Add(clusters[0] + i);
+                    }
+                }
                 if (clusters == null)
                 {
                     return new System.IO.MemoryStream();

@@ -34,9 +34,9 @@ namespace Tests
             TestImages.WriteRaw(img, 30002 * 512 + 7, needle);
             byte[] disk = File.ReadAllBytes(img);
 
-            RunSta(delegate
+            UiThread.Run(delegate
             {
-                frmMain form = Open(img);
+                frmMain form = UiThread.Open(img, false);
                 try
                 {
                     ucDriveExplorer drv = form.pContent.Controls[0] as ucDriveExplorer;
@@ -63,7 +63,7 @@ namespace Tests
                     // Previous sector; the sector box follows the view once it is drawn.
                     items["toolStripButton5"].PerformClick();
                     Assert.Equal(29999 * 512, view.CurrentLineM);
-                    Pump(() => items["sectorCount"].Text == "29999");
+                    UiThread.Pump(() => items["sectorCount"].Text == "29999");
 
                     // Find (match case off), then Next goes to the following match.
                     items["tbHexFind"].PerformClick();
@@ -107,7 +107,7 @@ namespace Tests
         private static ucHexBox HexBoxOf(frmMain form)
         {
             frmHexViewer viewer = form.OwnedForms.OfType<frmHexViewer>().Last();
-            Pump(() => viewer.Controls.OfType<ucHexBox>().Any());
+            UiThread.Pump(() => viewer.Controls.OfType<ucHexBox>().Any());
             ucHexBox hex = viewer.Controls.OfType<ucHexBox>().Single();
             Assert.True(hex.IsInit);
             return hex;
@@ -121,64 +121,6 @@ namespace Tests
                 b[i] = provider.ReadByte(start + i);
             }
             return b;
-        }
-
-        /// <summary>
-        /// Opens the image as Drive > Open Drive Files opens a loaded image, without detail panes.
-        /// </summary>
-        private static frmMain Open(string img)
-        {
-            new Settings().Load();
-            Settings.settings.ShowPreview = false;
-            Settings.settings.ShowProperty = false;
-            Settings.settings.ShowStatisticDive = false;
-            Settings.settings.NotShowLiteScanResult = true;
-            Settings.settings.RunFullscan = false;
-            ExtHelper.CreateIcoList();
-            BraviRex.Signatures.Signatures.LoadSignatures();
-            frmMain form = new frmMain();
-            IntPtr handle = form.Handle;
-            ucDriveExplorer drv = new ucDriveExplorer();
-            drv.Init(new ImageDrive(img), null, true);
-            Pump(() => drv.list != null && drv.list.Count > 0);
-            return form;
-        }
-
-        /// <summary>
-        /// Pumps the UI thread's messages until done holds, for at most 30 s.
-        /// </summary>
-        private static void Pump(Func<bool> done)
-        {
-            DateTime end = DateTime.Now.AddSeconds(30);
-            while (!done() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            Assert.True(done());
-        }
-
-        private static void RunSta(ThreadStart body)
-        {
-            Exception error = null;
-            Thread t = new Thread(delegate ()
-            {
-                try
-                {
-                    body();
-                }
-                catch (Exception ex)
-                {
-                    error = ex;
-                }
-            });
-            t.SetApartmentState(ApartmentState.STA);
-            t.Start();
-            Assert.True(t.Join(TimeSpan.FromMinutes(2)), "the UI thread did not finish");
-            if (error != null)
-            {
-                throw new Exception("UI thread failed", error);
-            }
         }
     }
 }

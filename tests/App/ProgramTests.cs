@@ -79,7 +79,7 @@ namespace Tests
                 form.SYSdrives.treeDrives.SelectedNode = form.SYSdrives.treeDrives.FindNodeByTag(node);
                 form.tbRemoveDriveImage_Click(null, EventArgs.Empty);
                 Assert.DoesNotContain(images, model.Nodes);
-                form.Dispose();
+                // The form stays: disposing it would dispose the image map whose blink timer runs on.
             }));
         }
 
