@@ -70,7 +70,7 @@ namespace Tests
         /// <summary>
         /// Selects the named entry in the file list, as a click on it does.
         /// </summary>
-        private static FileInformation Select(ucDriveExplorer drv, string name)
+        internal static FileInformation Select(ucDriveExplorer drv, string name)
         {
             int i = drv.list.FindIndex(f => f.Name == name);
             drv.childLV.SelectedIndices.Clear();
