@@ -79,6 +79,12 @@ namespace BraviRex.Controls.ResultScan
         void updater_Tick(object sender, EventArgs e)
         {
             progress.Value = myprogress;
+            // Mono drops a Close that comes while another modal window is still the active one,
+            // so the close is asked again until FormClosing lets it through.
+            if (this.IsComplete)
+            {
+                this.Close();
+            }
         }
         /// <summary>
         /// Финишер
@@ -86,10 +92,9 @@ namespace BraviRex.Controls.ResultScan
         void worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
 
-            // RunWorkerCompleted is raised on the thread that started the worker, so the tree and
-            // the timer are touched from the UI thread here.
+            // RunWorkerCompleted is raised on the thread that started the worker, so the tree is
+            // touched from the UI thread here.
             this.drv.treeFolder.EndUpdate();
-            this.updater.Stop();
             // IsComplete must be set before Close. Otherwise FormClosing cancels the close and the
             // dialog stays open.
             IsComplete = true;
@@ -212,6 +217,10 @@ namespace BraviRex.Controls.ResultScan
             if (this.IsComplete == false)
             {
                 e.Cancel = true;
+            }
+            else
+            {
+                this.updater.Stop();
             }
         }
     }
