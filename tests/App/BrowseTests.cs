@@ -71,6 +71,11 @@ namespace Tests
                     drv.ShowExists = false;
                     UiThread.Pump(() => drv.list != null && drv.list.Count == 1);
                     Assert.True(drv.list[0].IsDeleted);
+
+                    // Turned on again, the marks keep their size (issue 21).
+                    drv.ShowExists = true;
+                    UiThread.Pump(() => drv.list != null && drv.list.Count == 3);
+                    Assert.Equal("Marked: 2 (3.91 KB)", form.ucStatusBarcs.lblStatusBarStatistic.lblChecked.Text);
                 }
                 finally
                 {

@@ -605,14 +605,15 @@ namespace BraviRex.Controls
 		}
 		/// <summary>
 		/// Rebuilds the filtered view from result, on a worker thread. All derived dictionaries and
-		/// counters start fresh, but the entries are the same objects as in result, and MaxID only
-		/// ever grows. Throws KeyNotFoundException if an entry's parent ID is missing from result.
+		/// counters start fresh, all but the size of the marks that CheckedList keeps; the entries
+		/// are the same objects as in result, and MaxID only ever grows. Throws
+		/// KeyNotFoundException if an entry's parent ID is missing from result.
 		/// </summary>
 		public void CreateTreeFull(Dictionary<UInt64, FileInformation> result)
 		{
 			#region second
 			long StartMemory = GC.GetTotalMemory(true);
-			statistic = new Statistic();
+			statistic = new Statistic { MarkedFilesSize = statistic.MarkedFilesSize };
 			AllFiles = new Dictionary<UInt64, FileInformation>();
 			DeletedFiles = new Dictionary<UInt64, bool>();
 			AccessedFiles = new Dictionary<UInt64, FileInformation>();
