@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -59,6 +60,7 @@ namespace Tests
 
                     // The Type view groups the files by extension; the ".txt" group holds checked
                     // and unchecked files.
+                    ProgramTests.Show(form);
                     ClickButton(drv, "btnType");
                     _explorer.Tree.TreeNodeAdv root = drv.treeFolder.Root.Children[0];
                     UiThread.Pump(() => root.Children.Count == 2);
@@ -104,9 +106,22 @@ namespace Tests
             typeof(ListView).GetMethod("OnColumnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(drv.childLV, new object[] { new ColumnClickEventArgs(column) });
         }
 
+        /// <summary>
+        /// Clicks a button of the view strip as a user does, who sees it only when its whole text
+        /// is drawn inside it.
+        /// </summary>
         private static void ClickButton(ucDriveExplorer drv, string name)
         {
-            ((ToolStripButton)typeof(ucDriveExplorer).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(drv)).PerformClick();
+            ToolStrip strip = (ToolStrip)drv.Controls.Find("toolFilter", true)[0];
+            ToolStripItem button = strip.Items[name];
+            Rectangle bounds = button.Bounds;
+            Assert.True(bounds.Height > TextRenderer.MeasureText(button.Text, button.Font).Width, name + " is shorter than its text");
+            using (Bitmap drawn = new Bitmap(strip.Width, strip.Height))
+            {
+                strip.DrawToBitmap(drawn, new Rectangle(Point.Empty, strip.Size));
+                Assert.True(Enumerable.Range(bounds.Left, bounds.Width).Any(x => Enumerable.Range(bounds.Top, bounds.Height).Any(y => drawn.GetPixel(x, y).GetBrightness() < 0.3f)), name + " is not drawn");
+            }
+            button.PerformClick();
             Application.DoEvents();
         }
     }

@@ -86,6 +86,12 @@ namespace Tests
         /// <summary>Shows the main window as a start does, answering the trial window with Continue.</summary>
         internal static frmMain StartMainForm()
         {
+            return Show(new frmMain());
+        }
+
+        /// <summary>Shows a main window, answering the trial window with Continue.</summary>
+        internal static frmMain Show(frmMain form)
+        {
             System.Windows.Forms.Timer user = new System.Windows.Forms.Timer();
             user.Interval = 100;
             user.Tick += delegate
@@ -96,7 +102,6 @@ namespace Tests
                 }
             };
             user.Start();
-            frmMain form = new frmMain();
             form.Show();
             user.Stop();
             return form;

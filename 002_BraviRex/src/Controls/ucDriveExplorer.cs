@@ -72,6 +72,24 @@ namespace BraviRex.Controls
 				base.WndProc(ref m);
 			}
 		}
+		/// <summary>
+		/// Draws each vertical button text of the view strip in its own button: Mono's renderer
+		/// draws every rotated text at the top of the strip.
+		/// </summary>
+		private class VerticalTextRenderer : ToolStripProfessionalRenderer
+		{
+			protected override void OnRenderItemText(ToolStripItemTextRenderEventArgs e)
+			{
+				GraphicsState state = e.Graphics.Save();
+				e.Graphics.TranslateTransform(e.TextRectangle.Left, e.TextRectangle.Bottom);
+				e.Graphics.RotateTransform(270);
+				using (SolidBrush brush = new SolidBrush(e.TextColor))
+				{
+					e.Graphics.DrawString(e.Text, e.TextFont, brush, 0, 0);
+				}
+				e.Graphics.Restore(state);
+			}
+		}
 
 		public enum DateType
 		{
@@ -370,6 +388,10 @@ namespace BraviRex.Controls
 			ShowStatisticDive = Settings.settings.ShowStatisticDive;
 			ShowDriveHex = Settings.settings.ShowDriveHex;
 
+			// Mono sizes a button's text once, in the direction it has then; the buttons got their
+			// text before they were placed in the vertical strip, so each takes the direction itself.
+			foreach (ToolStripItem item in this.toolFilter.Items) item.TextDirection = this.toolFilter.TextDirection;
+			this.toolFilter.Renderer = new VerticalTextRenderer();
 			this.btnNormal.Text = Constants.DriveExplorer_btnStandart;
 			this.btnNormal.ToolTipText = this.btnNormal.Text;
 
