@@ -519,7 +519,8 @@ namespace BraviRex.Controls
 			SetInformer();
 		}
 		/// <summary>
-		/// Call on the UI thread. The worker starts before the modal wait dialog opens, and
+		/// Call on the UI thread. The handle is created first, so the worker's completion is
+		/// invoked on this thread. The worker starts before the modal wait dialog opens, and
 		/// ShowDialog returns only once the completion or error path closes frmA.
 		/// </summary>
 		public void Init(FileSystemElement _fsi, Image _image, bool IsFull)
@@ -548,6 +549,7 @@ namespace BraviRex.Controls
 				frmA.StringForView = Constants.DriveExplorer_FoundRecords;
 				frmA.Text = string.Format( Constants.DriveExplorer_OpenDrive, fsi.Name);
 				frmA.Canceled += new EventHandler(frmA_Canceled);
+				this.CreateControl();
 				workerThr.Start(this.fsi);
 				frmA.ShowDialog(this);
 			}
