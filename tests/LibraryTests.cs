@@ -122,9 +122,11 @@ namespace Tests
             fs.RecoverFile(Find(files, "D.BIN"), path);
             Assert.Equal(content["D.BIN"], File.ReadAllBytes(path));
 
-            // The preview's overload gives the file's first bytes.
+            // The preview's overload gives the file's first bytes; a sector in, the rest of the file
+            // and nothing past its end, the in-cluster offset counting in the first cluster only.
             MemoryStream ms = fs.RecoverFile(Find(files, "D.BIN"), 1000, 0);
             Assert.Equal(content["D.BIN"].Take(1000), ms.ToArray().Take(1000));
+            Assert.Equal(content["D.BIN"].Skip(512), fs.RecoverFile(Find(files, "D.BIN"), 1 << 20, 1).ToArray());
 
             // Cancelled at the first progress step, the recovery stops short.
             EventHandler cancel = (s, e) => fs.RecoverCancel();
@@ -156,6 +158,10 @@ namespace Tests
             byte[] small = TestImages.Bytes(100, 10);
             TestImages.NtfsCopy(img, "E.BIN", e);
             TestImages.NtfsCopy(img, "SMALL.TXT", small);
+            // Past a filler the free space wraps, so FRAG.BIN lies in two runs, its record not first in its chunk.
+            byte[] frag = TestImages.Bytes(40000, 12);
+            TestImages.NtfsCopy(img, "FILL.BIN", new byte[3300 * 4096]);
+            TestImages.NtfsCopy(img, "FRAG.BIN", frag);
             FileSystem fs = Open(img);
             Assert.IsType<NTFS>(fs);
 
@@ -166,6 +172,8 @@ namespace Tests
             Assert.Equal(e.Length, fe.Size);
             Assert.Equal(e, Recover(fs, fe));
             Assert.Equal(small, Recover(fs, Find(files, "SMALL.TXT")));
+            Assert.Equal(2, Find(files, "FRAG.BIN").DataRuns.Count);
+            Assert.Equal(frag, Recover(fs, Find(files, "FRAG.BIN")));
             // The hex view's paging: 3 sectors in, the in-cluster offset counts once.
             Assert.Equal(e.Skip(3 * 512).Take(8192), fs.RecoverFile(fe, 8192, 3).ToArray().Take(8192));
         }

@@ -321,7 +321,7 @@ namespace RenveTec
                 if (ClusterNumber < (this.CountOfClusters))
                 {
                     Clusters.Add(ClusterNumber);
-                    while ((2 < this.FatClusters[ClusterNumber]) && (this.FatClusters[ClusterNumber] < 0xFFFFFF8))
+                    while ((2 < this.FatClusters[ClusterNumber]) && (this.FatClusters[ClusterNumber] < (this.FATType == FileSystemTypes.FAT16 ? 0xFFF8 : 0xFFFFFF8)))
                     {
                         if (!this.FatClusters.ContainsKey(this.FatClusters[ClusterNumber]) ||
                             Clusters.Contains(this.FatClusters[ClusterNumber]))
@@ -583,6 +583,7 @@ namespace RenveTec
             this.FirstDataSector = this.BPB_ResvdSecCnt + (this.BPB_NumFATs * this.FATSz) + this.RootDirSectors;
             SendMessageToLog("FirstDataSector: " + this.FirstDataSector.ToString());
 
+            this.TotalSects = this.BPB_TotSec16 != 0 ? this.BPB_TotSec16 : this.BPB_TotSec32;
             SendMessageToLog("TotalSects: " + this.TotalSects.ToString());
 
             ulong dataSec = this.TotalSects - (this.BPB_ResvdSecCnt + (this.BPB_NumFATs * this.FATSz) + this.RootDirSectors);
@@ -764,7 +765,7 @@ namespace RenveTec
                 uint starcluster = (uint)SectorsOffset / this.SectorsInCluster;
 
                 MemoryStream res = new MemoryStream();
-                long size = 0;
+                long size = (long)SectorsOffset * this.BytesPerSector;
                 for (int c = (int)starcluster; c < Clusters.Count; c++)
                 {
                     uint cluster = Clusters[c];
@@ -772,8 +773,8 @@ namespace RenveTec
                     if (cluster == 0)
                         break;
 
-                    ulong SectorToRead = this.FirstClusterSector + cluster * this.SectorsInCluster + (ulong)SectorsOffset % this.SectorsInCluster;
-                    for (int z = 0; z < this.SectorsInCluster; z++)
+                    ulong SectorToRead = this.FirstClusterSector + cluster * this.SectorsInCluster;
+                    for (int z = c == (int)starcluster ? SectorsOffset % this.SectorsInCluster : 0; z < this.SectorsInCluster; z++)
                     {
                         int extrasize = (int)(this.BytesPerSector);
 
@@ -791,7 +792,7 @@ namespace RenveTec
                             break;
                     }
 
-                    if (((long)size > (long)FI.Size) || (size > sizeLimit))
+                    if (((long)size > (long)FI.Size) || (res.Length > sizeLimit))
                         break;
                 }
                 return res;
@@ -929,6 +930,7 @@ namespace RenveTec
 
                 Thread t = new Thread(DoWork);
                 t.Priority = ThreadPriority.Lowest;
+                this.TotalFullScanThreads++;
                 t.Start(info);
             }
             do
@@ -965,8 +967,6 @@ namespace RenveTec
         bool semaphor = false;
         private void DoWork(object o)
         {
-            this.TotalFullScanThreads++;
-
             try
             {
                 FullScanPartInfo info = o as FullScanPartInfo;
@@ -1012,7 +1012,7 @@ namespace RenveTec
                                         {
                                             flag2 = false;
                                             if (!FileSectors.ContainsKey(StartSector))
-                                                FileSectors.Add(StartSector, 1000000000 + 1 + TotalLostFiles);
+                                                FileSectors.Add(StartSector, 1000000000 + TotalLostFiles);
                                         }
 
                                         var newlf = new LostFileInfo()

@@ -924,7 +924,7 @@ namespace RenveTec
                 int firstClustersToUse = SectorsOffset / SectorsInCluster;
 
                 System.IO.MemoryStream ms = new System.IO.MemoryStream();
-                long recoveredBytes = 0;
+                long recoveredBytes = SectorsOffset * (long)BytesPerSector;
                 byte[] bytes;
                 for (int i1 = firstClustersToUse; i1 < clusters.Count;i1++ )
                 {
@@ -934,8 +934,8 @@ namespace RenveTec
                         break;
                     }
 
-                    ulong SectorNumber = FirstClusterSector + (clusterNumber * SectorsInCluster) + (ulong)SectorsOffset % SectorsInCluster;
-                    for (int sectors = 0; sectors < SectorsInCluster; sectors++)
+                    ulong SectorNumber = FirstClusterSector + (clusterNumber * SectorsInCluster);
+                    for (int sectors = i1 == firstClustersToUse ? SectorsOffset % SectorsInCluster : 0; sectors < SectorsInCluster; sectors++)
                     {
                         int sectorSize = (int)BytesPerSector;
                         if (recoveredBytes + sectorSize > FI.Size)
@@ -955,7 +955,7 @@ namespace RenveTec
                     {
                         break;
                     }
-                    if (recoveredBytes > sizeLimit)
+                    if (ms.Length > sizeLimit)
                     {
                         break;
                     }
@@ -1092,7 +1092,7 @@ namespace RenveTec
                 var t = new Thread(DoWork);
                 
                 t.Priority = ThreadPriority.Lowest;
-                
+                TotalFullScanThreads++;
                 t.Start(fspi);
                 sectorsRead += SectorsInOnePart;
             }
@@ -1126,7 +1126,6 @@ namespace RenveTec
         
         private void DoWork(object o)
         {
-            TotalFullScanThreads++;
             try
             {
                 FullScanPartInfo fspi = o as FullScanPartInfo;

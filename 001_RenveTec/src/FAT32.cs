@@ -867,7 +867,7 @@ namespace RenveTec
 
                 MemoryStream bs = new MemoryStream();
 
-                long totalLen = 0;
+                long totalLen = SectorsOffset * (long)this.BytesPerSector;
 
                 for (int i = mainStart; i < Clusters.Count; i++)
                 {
@@ -876,9 +876,9 @@ namespace RenveTec
                     if (cluster == 0)
                         break;
 
-                    UInt64 SectorNumber = this.FirstClusterSector + cluster * this.SectorsInCluster+ (ulong)(long)SectorsOffset % SectorsInCluster;
+                    UInt64 SectorNumber = this.FirstClusterSector + cluster * this.SectorsInCluster;
 
-                    for (int k = 0; k < this.SectorsInCluster; k++)
+                    for (int k = i == mainStart ? SectorsOffset % SectorsInCluster : 0; k < this.SectorsInCluster; k++)
                     {
                         int lenNeed = (int)this.BytesPerSector; ;
 
@@ -897,7 +897,7 @@ namespace RenveTec
                             break;
                     }
 
-                    if (totalLen > FI.Size || totalLen > sizeLimit)
+                    if (totalLen > FI.Size || bs.Length > sizeLimit)
                         break;
                 }
 
@@ -961,7 +961,7 @@ namespace RenveTec
         {
             FSSettings settings = new FSSettings();
             settings.SectorsInCluster = this.SectorsInCluster;
-            settings.Size = this.BPB_TotSec32 * this.BytesPerSector;
+            settings.Size = this.TotalSectors * this.BytesPerSector;
             settings.SectorSize = this.BytesPerSector;
 
             settings.FirstDataSector = this.FirstDataSector;
@@ -1080,6 +1080,7 @@ namespace RenveTec
 
                 Thread WorkerThread = new Thread(this.DoWork );
                 WorkerThread.Priority = ThreadPriority.Lowest;
+                this.TotalFullScanThreads++;
                 WorkerThread.Start(p);
 
 
@@ -1134,8 +1135,6 @@ namespace RenveTec
         public int ProcessesDone;
         private void DoWork(Object o)
         {
-            this.TotalFullScanThreads++;
-
             try
             {
                 FullScanPartInfo p = o as FullScanPartInfo;
@@ -1206,7 +1205,7 @@ namespace RenveTec
                                             isFirst = false;
                                             if (!this.FileSectors.ContainsKey(currentSectorNumber))
                                             {
-                                                this.FileSectors.Add(currentSectorNumber, 1000000000 + 1 + this.TotalLostFiles);
+                                                this.FileSectors.Add(currentSectorNumber, 1000000000 + this.TotalLostFiles);
                                             }
                                         }
 

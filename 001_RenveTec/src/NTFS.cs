@@ -25,7 +25,7 @@ namespace RenveTec
             set;
         }
 
-        private Dictionary<uint, bool> ThreadsSync
+        private System.Collections.Concurrent.ConcurrentDictionary<uint, bool> ThreadsSync
         {
             get;
             set;
@@ -185,7 +185,7 @@ namespace RenveTec
             Stopwatch sw = new Stopwatch();
             sw.Start();
 			Files = new Dictionary<ulong, FileInformation>();
-            ThreadsSync = new Dictionary<uint, bool>();
+            ThreadsSync = new System.Collections.Concurrent.ConcurrentDictionary<uint, bool>();
 
             bool bErr = false;
             byte[] bytes_tmp = new byte[1024];
@@ -265,7 +265,7 @@ namespace RenveTec
                     bytes_tmp = null;
                     bytes_tmp = checked(this.ReadSectorsOverlapped(this.Offset + (long)i, (int)ChunkLength, out bErr));
 
-                    ThreadsSync.Add(RecordNumber, false);
+                    ThreadsSync.TryAdd(RecordNumber, false);
                     ThreadsInProcess.Add(RecordNumber);
 
                     ThreadInfo ti_work = new ThreadInfo();
@@ -399,7 +399,7 @@ namespace RenveTec
                 
                 if (this.Clusters == null) return new MemoryStream();
 
-                long length = 0;
+                long length = (long)SectorsOffset * BytesPerSector;
 
                 int _sectorsOffset;
                 MemoryStream ms = new MemoryStream();
@@ -442,11 +442,11 @@ namespace RenveTec
                         length += BytesPerSector;
                         RecoveryProgressBytes += BytesPerSector;
 
-                        if (length >= FI.Size || length >= sizeLimit)
+                        if (length >= FI.Size || ms.Length >= sizeLimit)
                             break;
                     }
 
-                    if (length >= FI.Size || length >= sizeLimit)
+                    if (length >= FI.Size || ms.Length >= sizeLimit)
                         break;
                 }
 
@@ -643,6 +643,7 @@ namespace RenveTec
             ulong Length = 0;
             long StartCluster = 0;
             long Previous = 0;
+            uint recordEnd = offset - offset % 1024 + 1024;
 
             while (header != 0x00)
             {
@@ -665,7 +666,7 @@ namespace RenveTec
                 
                 dataRuns.Add(new DataRun { Length = (uint)Length, StartCluster = (uint)StartCluster });
 
-                if (offset >= 1024) break;
+                if (offset >= recordEnd) break;
 
                 if ((long)offset + 2 > bytes.Length) break;
 
@@ -1091,6 +1092,7 @@ namespace RenveTec
                 semaphor = true;
                 System.Threading.Thread somework0 = new Thread(new ParameterizedThreadStart(DoScanWork));
                 somework0.Priority = ThreadPriority.Lowest;
+                this.TotalFullScanThreads++;
                 somework0.Start(fspi);
 
                 i += SectorsPerLoad;
@@ -1144,8 +1146,6 @@ namespace RenveTec
 
         private void DoScanWork(Object o)
         {
-            this.TotalFullScanThreads++;
-
             try
             {
                 FullScanPartInfo fspi = o as FullScanPartInfo;

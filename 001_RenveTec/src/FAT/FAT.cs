@@ -60,6 +60,7 @@ namespace RenveTec.FAT
         {
             Console.WriteLine("Process logical disk");
             BytesInSector = BitConverter.ToUInt16(bytes, 11);
+            BytesPerSector = (uint) BytesInSector;
             SectorsInCluster = (byte) BitConverter.ToChar(bytes, 13);
             BPB_ResvdSecCnt = BitConverter.ToUInt16(bytes, 14);
             BPB_NumFATs = (byte) BitConverter.ToChar(bytes, 16);
@@ -322,9 +323,11 @@ namespace RenveTec.FAT
             Dictionary<ulong, FileInformation> fileInformation = new Dictionary<ulong, FileInformation>();
             List<FatEntity> dirs = new List<FatEntity>();
             byte[] bytes;
+            long entry = 0;
+            bool error;
             do
             {
-                bytes = null;
+                bytes = ReadSectorsOverlapped(Offset + (long) SectorNumber * (long) BytesInSector + 32 * entry++, 32, out error);
                 if (bytes[0] == 0x2E)
                 {
                     continue;
@@ -340,6 +343,8 @@ namespace RenveTec.FAT
                     PartLongName LongName = new PartLongName();
                     LongName.bytes = bytes;
                     LongNames.Add(LongName);
+                    bytes = ReadSectorsOverlapped(Offset + (long) SectorNumber * (long) BytesInSector + 32 * entry++, 32, out error);
+                    atrbt = (Attributes) BitConverter.ToChar(bytes, 11);
                 }
 
                 FatEntity Entity = null;
@@ -546,7 +551,7 @@ namespace RenveTec.FAT
                 return new MemoryStream();
             int CSOffset = SectorsOffset/SectorsInCluster;
             MemoryStream ms = new MemoryStream();
-            long size = 0;
+            long size = (long) SectorsOffset * (long) BytesInSector;
             byte[] bytes;
             for (int j=CSOffset; j<Clusters.Count;j++)
             {
@@ -556,7 +561,7 @@ namespace RenveTec.FAT
                     break;
                 }
                 ulong StartSector = FirstClusterSector + (cluster*SectorsInCluster);
-                for (int i = 0; i < SectorsInCluster; i++)
+                for (int i = j == CSOffset ? SectorsOffset % SectorsInCluster : 0; i < SectorsInCluster; i++)
                 {
                     int Count = (int) BytesInSector;
                     if (size + Count > FI.Size)
@@ -567,12 +572,12 @@ namespace RenveTec.FAT
                     ms.Write(bytes, 0, Count > bytes.Length ? bytes.Length : Count);
                     size += (long) BytesInSector;
                     RecoveryProgressBytes += (long) BytesInSector;
-                    if ((size > FI.Size) || (size > sizeLimit))
+                    if ((size > FI.Size) || (ms.Length > sizeLimit))
                     {
                         break;
                     }
                 }
-                if (size > FI.Size)
+                if ((size > FI.Size) || (ms.Length > sizeLimit))
                 {
                     break;
                 }
