@@ -84,7 +84,7 @@ namespace BraviRex
             // No resolver is set, so references to external DTDs or entities inside the downloaded
             // document are not fetched.
             xmlDocument.XmlResolver = null;
-            xmlDocument.Load("http://www.vendor.example/pads/filerescuefat.xml");
+            xmlDocument.Load("https://www.vendor.example/pads/filerescuefat.xml");
 
             // Retrieve the root element.
             XmlElement root = xmlDocument.DocumentElement;

@@ -2,7 +2,10 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Security;
+using System.Net.Sockets;
 using System.Reflection;
+using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -13,7 +16,7 @@ namespace Tests
 {
     /// <summary>
     /// The update check (issue 16): the feed's host is pointed at this machine by a hosts entry
-    /// and answered by a local server, so no other address is contacted.
+    /// and answered over TLS by a local server, so no other address is contacted.
     /// </summary>
     public class UpdateTests
     {
@@ -30,13 +33,19 @@ namespace Tests
             byte[] feed = Encoding.UTF8.GetBytes("<XML_DIZ_INFO><Program_Info><Program_Version>" + newer
                 + "</Program_Version><Program_Release_Month>11</Program_Release_Month><Program_Release_Day>30</Program_Release_Day>"
                 + "<Program_Release_Year>2026</Program_Release_Year></Program_Info><Web_Info><Application_URLs>"
-                + "<Application_Info_URL>http://" + FeedHost + "/download.html</Application_Info_URL></Application_URLs></Web_Info></XML_DIZ_INFO>");
+                + "<Application_Info_URL>https://" + FeedHost + "/download.html</Application_Info_URL></Application_URLs></Web_Info></XML_DIZ_INFO>");
 
             string hosts = File.ReadAllText("/etc/hosts");
             bool mapped = hosts.Split('\n').Any(l => l.Split((char[])null, StringSplitOptions.RemoveEmptyEntries)
                 .SequenceEqual(new[] { "127.0.0.1", FeedHost }));
+            // A certificate for the feed's host, made with openssl; the check trusts it alone.
+            string dir = TestImages.NewFolder();
+            TestImages.Run("openssl", "req -x509 -newkey rsa:2048 -nodes -days 2 -subj /CN=" + FeedHost + " -keyout " + dir + "/key.pem -out " + dir + "/cert.pem");
+            TestImages.Run("openssl", "pkcs12 -export -passout pass:feed -certpbe PBE-SHA1-3DES -keypbe PBE-SHA1-3DES -macalg sha1 -inkey " + dir + "/key.pem -in " + dir + "/cert.pem -out " + dir + "/feed.pfx");
+            X509Certificate2 cert = new X509Certificate2(dir + "/feed.pfx", "feed");
             IWebProxy proxy = WebRequest.DefaultWebProxy;
-            HttpListener server = new HttpListener();
+            RemoteCertificateValidationCallback check = ServicePointManager.ServerCertificateValidationCallback;
+            TcpListener server = new TcpListener(IPAddress.Loopback, 443);
             int served = 0;
             try
             {
@@ -47,7 +56,7 @@ namespace Tests
                 }
                 // A proxy from the environment would take the request elsewhere.
                 WebRequest.DefaultWebProxy = null;
-                server.Prefixes.Add("http://" + FeedHost + ":80/");
+                ServicePointManager.ServerCertificateValidationCallback = (s, c, ch, e) => c.GetCertHashString() == cert.GetCertHashString();
                 server.Start();
                 Thread serve = new Thread(delegate ()
                 {
@@ -55,16 +64,24 @@ namespace Tests
                     {
                         while (true)
                         {
-                            HttpListenerContext c = server.GetContext();
-                            c.Response.ContentType = "text/xml";
-                            c.Response.OutputStream.Write(feed, 0, feed.Length);
-                            c.Response.Close();
+                            using (TcpClient client = server.AcceptTcpClient())
+                            using (SslStream tls = new SslStream(client.GetStream()))
+                            {
+                                tls.AuthenticateAsServer(cert);
+                                StreamReader request = new StreamReader(tls);
+                                while (!string.IsNullOrEmpty(request.ReadLine()))
+                                {
+                                }
+                                byte[] head = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Type: text/xml\r\nContent-Length: " + feed.Length + "\r\nConnection: close\r\n\r\n");
+                                tls.Write(head, 0, head.Length);
+                                tls.Write(feed, 0, feed.Length);
+                            }
                             Interlocked.Increment(ref served);
                         }
                     }
                     catch (Exception)
                     {
-                        // Close ends the wait for the next request.
+                        // Stop ends the wait for the next request.
                     }
                 });
                 serve.IsBackground = true;
@@ -91,8 +108,9 @@ namespace Tests
             }
             finally
             {
-                server.Close();
+                server.Stop();
                 WebRequest.DefaultWebProxy = proxy;
+                ServicePointManager.ServerCertificateValidationCallback = check;
                 if (!mapped)
                 {
                     File.WriteAllText("/etc/hosts", hosts);
