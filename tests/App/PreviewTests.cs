@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using BraviRex;
@@ -54,6 +55,18 @@ namespace Tests
                     Assert.Equal("hello preview", ((RichTextBox)Shown(drv)).Text.Trim());
 
                     Select(drv, "EMPTY.TXT");
+                    Assert.IsType<ucNoPreview>(Shown(drv));
+
+                    // The picture chosen and, before it has loaded, the empty file: the picture's
+                    // worker ends and its view does not come back over the empty file's.
+                    drv.childLV.SelectedIndices.Clear();
+                    drv.childLV.Items[drv.list.FindIndex(f => f.Name == "PIC.PNG")].Selected = true;
+                    Thread loading = (Thread)typeof(ucPreview).GetField("mythread", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(drv.ucPreview1);
+                    Assert.True(loading.IsAlive);
+                    drv.childLV.SelectedIndices.Clear();
+                    drv.childLV.Items[drv.list.FindIndex(f => f.Name == "EMPTY.TXT")].Selected = true;
+                    UiThread.Pump(() => !loading.IsAlive);
+                    Application.DoEvents();
                     Assert.IsType<ucNoPreview>(Shown(drv));
 
                     Select(drv, "DOCS");

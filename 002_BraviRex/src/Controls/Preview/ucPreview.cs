@@ -93,19 +93,22 @@ namespace BraviRex.Controls.Preview
             fsinfo.fi = _fi;
             fsinfo.list = _list;
 
+            /*AbortPreviewThread*/
+            // Also while it waits on I/O or on Invoke; a view it has already queued is dropped,
+            // since it is no longer mythread.
+            if (mythread != null && mythread.IsAlive)
+                mythread.Abort();
+
             // A zero-size file has nothing to preview. Folders pass this check whatever their size
             // and get a folder view.
             if (_fi.Size == 0 && _fi.IsFile)
             {
+                mythread = null;
                 this.ErrorCreate();
                 return;
             }
             else
             {
-                /*AbortPreviewThread*/
-                if (mythread != null && mythread.ThreadState == System.Threading.ThreadState.Running)
-                    mythread.Abort();
-
                 pCont = new ucPreviewWait();
                 pCont.Dock = DockStyle.Fill;
                 pCont.BringToFront();
@@ -145,11 +148,13 @@ namespace BraviRex.Controls.Preview
             try
             {
                 // This is called from the preview thread. Invoke runs the same method on the UI
-                // thread and blocks the worker until the control has been placed.
+                // thread, unless a newer selection has replaced this worker, and blocks the worker
+                // until the control has been placed.
                 if (panel.InvokeRequired)
                 {
                     CreatedPreview a = new CreatedPreview(CreatedPreview_proc);
-                    panel.Invoke(a, new object[] { cntr, sign });
+                    Thread worker = Thread.CurrentThread;
+                    panel.Invoke(new MethodInvoker(delegate { if (worker == mythread) a(cntr, sign); }));
                 }
                 else
                 {
