@@ -102,6 +102,10 @@ namespace BraviRex.TryOpen
                 return;
             }
 
+            // Cancelled when the dialog closed: the copy is not opened.
+            if (e.Cancelled)
+                return;
+
             RenveTec.FileInformation fi = e.Result as RenveTec.FileInformation;
 
 
@@ -129,6 +133,7 @@ namespace BraviRex.TryOpen
 
 
             _drv.FS_total.RecoverFile(fi, GetTempFilePath(fi));
+            e.Cancel = thread.CancellationPending;
 
             // The completion handler rebuilds the same temp path from this object.
             e.Result = fi;
@@ -178,10 +183,21 @@ namespace BraviRex.TryOpen
             System.Threading.Thread.Sleep(10);
         }
 
+        /// <summary>
+        /// Closing while the copy runs (Cancel, Esc or the close box) stops it, and the progress
+        /// handler is detached from the explorer's file system.
+        /// </summary>
         private void frmTryOpen_FormClosed(object sender, FormClosedEventArgs e)
         {
+            if (thread != null && thread.IsBusy)
+            {
+                thread.CancelAsync();
+                _drv.FS_total.RecoverCancel();
+            }
             if (thread != null)
                 thread.Dispose();
+            if (_drv != null)
+                _drv.FS_total.ChangeRecoveryProgress -= new EventHandler(FS_total_ChangeRecoveryProgress);
         }
 
         private void frmTryOpen_KeyDown(object sender, KeyEventArgs e)
