@@ -1155,9 +1155,9 @@ namespace BraviRex
 
         private void miContent_Click(object sender, EventArgs e)
         {
-            // The .chm path is built from the current working directory, not from the executable's
-            // folder.
-            this.helpProvider1.HelpNamespace = Directory.GetCurrentDirectory() + "\\FileRescueFAT.chm";
+            // The .chm path is built from the executable's folder, not from the current working
+            // directory.
+            this.helpProvider1.HelpNamespace = Application.StartupPath + "\\FileRescueFAT.chm";
             Help.ShowHelp(this, this.helpProvider1.HelpNamespace, "/files/basics.contents.html");
         }
 
@@ -1848,7 +1848,7 @@ namespace BraviRex
 
         private void miSearchForHelpOn_Click(object sender, EventArgs e)
         {
-            this.helpProvider1.HelpNamespace = Directory.GetCurrentDirectory() + "\\FileRescueFAT.chm";
+            this.helpProvider1.HelpNamespace = Application.StartupPath + "\\FileRescueFAT.chm";
             Help.ShowHelp(this, this.helpProvider1.HelpNamespace, "/files/basics.contents.html");
         }
 
@@ -1864,7 +1864,7 @@ namespace BraviRex
 
         private void miRecoveryGuide_Click(object sender, EventArgs e)
         {
-            this.helpProvider1.HelpNamespace = Directory.GetCurrentDirectory() + "\\FileRescueFAT.chm";
+            this.helpProvider1.HelpNamespace = Application.StartupPath + "\\FileRescueFAT.chm";
             Help.ShowHelp(this, this.helpProvider1.HelpNamespace, "/files/basics.quickstart.html");
         }
 
@@ -1874,7 +1874,7 @@ namespace BraviRex
             // also carries F1 as its shortcut.
             if (e.KeyCode == Keys.F1)
             {
-                this.helpProvider1.HelpNamespace = Directory.GetCurrentDirectory() + "\\FileRescueFAT.chm";
+                this.helpProvider1.HelpNamespace = Application.StartupPath + "\\FileRescueFAT.chm";
                 Help.ShowHelp(this, this.helpProvider1.HelpNamespace, "/files/basics.contents.html");
             }
         }

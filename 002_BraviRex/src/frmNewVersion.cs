@@ -102,8 +102,8 @@ namespace BraviRex
             if (e.KeyCode == Keys.F1)
             {
                 // KeyPreview lets the form see F1 before the focused control. The help file is
-                // looked up in the current directory, which need not be the program's folder.
-                helpProvider1.HelpNamespace = Directory.GetCurrentDirectory() + "\\FileRescueFAT.chm";
+                // looked up in the program's folder.
+                helpProvider1.HelpNamespace = Application.StartupPath + "\\FileRescueFAT.chm";
                 Help.ShowHelp(this, helpProvider1.HelpNamespace, "/files/purchase.license.html");
             }
         }

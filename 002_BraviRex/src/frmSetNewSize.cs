@@ -95,7 +95,7 @@ namespace BraviRex
         {
             if (e.KeyCode == Keys.F1)
             {
-                helpProvider1.HelpNamespace = Directory.GetCurrentDirectory() + "\\FileRescueFAT.chm";
+                helpProvider1.HelpNamespace = Application.StartupPath + "\\FileRescueFAT.chm";
                 Help.ShowHelp(this, helpProvider1.HelpNamespace, "/files/basics.contents.html");
             }
         }

@@ -505,9 +505,9 @@ namespace BraviRex
 
 		private void btnHelp_Click(object sender, EventArgs e)
 		{
-			// The help file is resolved against the current directory, not the executable's
-			// folder. F1 reaches this form first because KeyPreview is set.
-			helpProvider1.HelpNamespace = Directory.GetCurrentDirectory() + @"\FileRescueFAT.chm";
+			// The help file is resolved against the executable's folder, not the current
+			// directory. F1 reaches this form first because KeyPreview is set.
+			helpProvider1.HelpNamespace = Application.StartupPath + @"\FileRescueFAT.chm";
 			Help.ShowHelp(this, helpProvider1.HelpNamespace, "/files/prefs.common.html");
 		}
 
@@ -515,7 +515,7 @@ namespace BraviRex
 		{
 			if (e.KeyCode == Keys.F1)
 			{
-				helpProvider1.HelpNamespace = Directory.GetCurrentDirectory() + @"\FileRescueFAT.chm";
+				helpProvider1.HelpNamespace = Application.StartupPath + @"\FileRescueFAT.chm";
 				Help.ShowHelp(this, helpProvider1.HelpNamespace, "/files/prefs.common.html");
 			}
 		}

@@ -83,6 +83,39 @@ namespace Tests
             }));
         }
 
+        [Fact]
+        public void HelpContentsOpensTheHelpFileBesideTheProgramWhateverTheCurrentFolder()
+        {
+            // Mono's help shows a .chm with the viewer that MONO_HELP_VIEWER names: this one
+            // writes down what it was asked to open.
+            string folder = TestImages.NewFolder();
+            string asked = Path.Combine(folder, "asked");
+            string viewer = Path.Combine(folder, "viewer");
+            File.WriteAllText(viewer, "#!/bin/sh\necho \"$1\" > " + asked + "\n");
+            TestImages.Run("chmod", "+x " + viewer);
+            string current = Directory.GetCurrentDirectory();
+            string before = Environment.GetEnvironmentVariable("MONO_HELP_VIEWER");
+            try
+            {
+                Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", viewer);
+                UiThread.Run(() =>
+                {
+                    frmMain form = StartMainForm();
+                    // As a drive image loaded from another folder leaves it.
+                    Directory.SetCurrentDirectory(folder);
+                    ((ToolStripMenuItem)form.MainMenuStrip.Items["helpToolStripMenuItem"]).DropDownItems["miContent"].PerformClick();
+                    UiThread.Pump(() => File.Exists(asked) && File.ReadAllText(asked).EndsWith("\n"));
+                    Assert.Equal(Path.Combine(Application.StartupPath, "FileRescueFAT.chm") + "::/files/basics.contents.html\n", File.ReadAllText(asked));
+                    form.Dispose();
+                });
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(current);
+                Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", before);
+            }
+        }
+
         /// <summary>Shows the main window as a start does, answering the trial window with Continue.</summary>
         internal static frmMain StartMainForm()
         {

@@ -58,7 +58,7 @@ namespace BraviRex.HexViewer
         {
             if (e.KeyCode == Keys.F1)
             {
-                helpProvider1.HelpNamespace = Directory.GetCurrentDirectory() + "\\FileRescueFAT.chm";
+                helpProvider1.HelpNamespace = Application.StartupPath + "\\FileRescueFAT.chm";
                 Help.ShowHelp(this, helpProvider1.HelpNamespace, "/files/purchase.license.html");
             }
         }

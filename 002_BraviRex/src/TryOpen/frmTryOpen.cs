@@ -204,8 +204,8 @@ namespace BraviRex.TryOpen
         {
             if (e.KeyCode == Keys.F1)
             {
-                // The help file is looked up in the current directory, not beside the executable.
-                helpProvider1.HelpNamespace = System.IO.Directory.GetCurrentDirectory() + "\\FileRescueFAT.chm";
+                // The help file is looked up beside the executable, not in the current directory.
+                helpProvider1.HelpNamespace = Application.StartupPath + "\\FileRescueFAT.chm";
                 Help.ShowHelp(this, helpProvider1.HelpNamespace, "/files/purchase.license.html");
             }
         }
