@@ -127,8 +127,8 @@ namespace BraviRex.Controls.DriveExplorer
             Bitmap b = new Bitmap(e.Bounds.Width, e.Bounds.Height);
             Graphics bg = Graphics.FromImage(b);
             Font f = new Font(this.Font.FontFamily, 7.0f);
-            SizeF s = this.CreateGraphics().MeasureString("A", f);
-            SizeF ss = this.CreateGraphics().MeasureString("A", this.Font);
+            SizeF s = e.Graphics.MeasureString("A", f);
+            SizeF ss = e.Graphics.MeasureString("A", this.Font);
             Statistic.statisticExt se = e.Item.Tag as Statistic.statisticExt;
             e.Graphics.PixelOffsetMode = PixelOffsetMode.Half;
             e.Graphics.CompositingMode = CompositingMode.SourceOver;
@@ -167,7 +167,7 @@ namespace BraviRex.Controls.DriveExplorer
                         // two, then empty.
                         while (true)
                         {
-                            SizeF sss = this.CreateGraphics().MeasureString(dotext, this.Font);
+                            SizeF sss = e.Graphics.MeasureString(dotext, this.Font);
                             if (sss.Width > nameRect.Width)
                             {
                                 if (dotext.Length > 3)
@@ -203,7 +203,7 @@ namespace BraviRex.Controls.DriveExplorer
 
                         while (true)
                         {
-                            SizeF sss = this.CreateGraphics().MeasureString(dotext_, this.Font);
+                            SizeF sss = e.Graphics.MeasureString(dotext_, this.Font);
                             if (sss.Width > nameRect_.Width)
                             {
                                 if (dotext_.Length > 3)
@@ -229,7 +229,7 @@ namespace BraviRex.Controls.DriveExplorer
                 // value over all extensions.
                 case 1:
                     string maxCExists = fileStatistic.maxExistsCount.ToString();
-                    int szMaxCEx = (int)this.CreateGraphics().MeasureString(maxCExists, this.Font).Width;
+                    int szMaxCEx = (int)e.Graphics.MeasureString(maxCExists, this.Font).Width;
                     // Bar area is the width left after the widest count label, at least 20. Cell
                     // 260, label 30: 218; 50 files of a maximum 200 give 50 * 218 / 200 = 54
                     // pixels.
@@ -245,9 +245,10 @@ namespace BraviRex.Controls.DriveExplorer
                     if (barExists.Height == 0) barExists.Height = 1;
                     LinearGradientBrush lGradientExists = new LinearGradientBrush(barExists, Color.DarkBlue, Color.Blue, 0f, false);
                     e.Graphics.FillRectangle(lGradientExists, barExists);
+                    lGradientExists.Dispose();
                     e.Graphics.DrawString(se.countExists.ToString(), f, gbb, new Point(e.Bounds.Left + 10 + barWidthExists, e.Bounds.Top + 2));
                     string maxSExists = Utils.BytesToStr(fileStatistic.maxExistsSize);
-                    SizeF szMaxSEx = this.CreateGraphics().MeasureString(maxSExists, this.Font);
+                    SizeF szMaxSEx = e.Graphics.MeasureString(maxSExists, this.Font);
                     int widthExists2 = e.Bounds.Width - 12 - (int)szMaxSEx.Width;
                     if (widthExists2 <= 20) widthExists2 = 20;
                     int barWidthExists2 = 1;
@@ -263,7 +264,7 @@ namespace BraviRex.Controls.DriveExplorer
                 // Same layout as column 1 for deleted files, in orange and red.
                 case 2:
                     string maxCDel = fileStatistic.maxDeletedCount.ToString();
-                    SizeF szMaxC = this.CreateGraphics().MeasureString(maxCDel, this.Font);
+                    SizeF szMaxC = e.Graphics.MeasureString(maxCDel, this.Font);
                     int szMaxCDel = (int)szMaxC.Width;
                     int widthDel = e.Bounds.Width - 12 - szMaxCDel;
                     if (widthDel <= 20) widthDel = 20;
@@ -275,9 +276,10 @@ namespace BraviRex.Controls.DriveExplorer
                     if (barDeleted.Height == 0) barDeleted.Height = 1;
                     LinearGradientBrush lGradientDeleted = new LinearGradientBrush(barDeleted, Color.OrangeRed, Color.Orange, 0f, false);
                     e.Graphics.FillRectangle(lGradientDeleted, barDeleted);
+                    lGradientDeleted.Dispose();
                     e.Graphics.DrawString(se.countDeleted.ToString(), f, gbb, new Point(e.Bounds.Left + 10 + barWidthDel, e.Bounds.Top + 2));
                     string maxSDel = Utils.BytesToStr(fileStatistic.maxDeletedSize);
-                    SizeF szMaxS = this.CreateGraphics().MeasureString(maxSDel, this.Font);
+                    SizeF szMaxS = e.Graphics.MeasureString(maxSDel, this.Font);
                     int szMaxSDel = (int)szMaxS.Width;
                     int widthDel2 = e.Bounds.Width - 12 - szMaxSDel;
                     if (widthDel2 <= 20) widthDel2 = 20;
@@ -290,6 +292,10 @@ namespace BraviRex.Controls.DriveExplorer
                     e.Graphics.DrawString(Utils.BytesToStr(se.sizeDeleted), f, gbb, new Point(e.Bounds.Left + 10 + barWidthDel2, e.Bounds.Top + 3 + (int)s.Height));
                     break;
             }
+            gbb.Dispose();
+            f.Dispose();
+            bg.Dispose();
+            b.Dispose();
         }
 
         private void statView_DrawItem(object sender, DrawListViewItemEventArgs e)
