@@ -36,6 +36,11 @@ namespace BraviRex.Controls
             nodeTextBox2.DrawText += nodeTextBox2_DrawText;
         }
 
+        /// <summary>
+        /// The bold font of the rows that hold the selection, made once.
+        /// </summary>
+        private System.Drawing.Font boldFont;
+
         private void nodeTextBox2_DrawText(object sender, Tree.NodeControls.DrawEventArgs e)
         {
             // A second-level row is drawn bold when one of its children is selected, so the parent
@@ -46,7 +51,7 @@ namespace BraviRex.Controls
                     if (node.IsSelected)
                     {
                         if (node.IsSelected)
-                            e.Font = new System.Drawing.Font(e.Font, System.Drawing.FontStyle.Bold);
+                            e.Font = boldFont ?? (boldFont = new System.Drawing.Font(e.Font, System.Drawing.FontStyle.Bold));
                     }
             }
         }
@@ -59,7 +64,7 @@ namespace BraviRex.Controls
                     if (node.IsSelected)
                     {
                         if (node.IsSelected)
-                            e.Font = new System.Drawing.Font(e.Font, System.Drawing.FontStyle.Bold);
+                            e.Font = boldFont ?? (boldFont = new System.Drawing.Font(e.Font, System.Drawing.FontStyle.Bold));
                     }
             }
         }
@@ -88,11 +93,11 @@ namespace BraviRex.Controls
             {
                 frmMain.myForm.driveToolbar.tbRemoveDriveImage.Enabled = fse.GetType() == typeof(ImageDrive);
 
-                // A details panel already showing is only refilled; otherwise the panel is cleared
-                // and a new one is docked in.
+                // A details panel already showing is only refilled; otherwise the view shown is
+                // disposed and a new one is docked in.
                 if (!pName.Contains("ucPhysDriveInfo"))
                 {
-                    pnlRight.Controls.Clear();
+                    while (pnlRight.Controls.Count > 0) pnlRight.Controls[0].Dispose();
                     ucPhysDriveInfo ucAbout = new ucPhysDriveInfo(fse) { Dock = DockStyle.Fill };
                     pnlRight.Controls.Add(ucAbout);
                 }
@@ -118,7 +123,7 @@ namespace BraviRex.Controls
                 {
                     frmMain.myForm.driveToolbar.tbRemoveDriveImage.Enabled = false;
 
-                    pnlRight.Controls.Clear();
+                    while (pnlRight.Controls.Count > 0) pnlRight.Controls[0].Dispose();
                     ucWelcome ucAbout = new ucWelcome() { Dock = DockStyle.Fill };
                     pnlRight.Controls.Add(ucAbout);
                     frmMain.myForm.driveToolbar.tbCreateDriveImage.Enabled = false;
