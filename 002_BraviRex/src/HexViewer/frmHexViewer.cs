@@ -18,6 +18,7 @@ namespace BraviRex.HexViewer
         private FileInformation fi;
         private IContainer components;
         private HelpProvider helpProvider1;
+        private ucDriveExplorer drv;
 
         /// <summary>
         /// Конструктор окна
@@ -37,6 +38,7 @@ namespace BraviRex.HexViewer
             // The hex box was built on this drive explorer, so the viewer closes itself once the
             // explorer is disposed.
             _drv.Disposed += new EventHandler(_drv_Disposed);
+            drv = _drv;
         }
 
         void _drv_Disposed(object sender, EventArgs e)
@@ -68,6 +70,11 @@ namespace BraviRex.HexViewer
             if (disposing && components != null)
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                // A closed viewer is no longer kept and closed again by the explorer.
+                drv.Disposed -= new EventHandler(_drv_Disposed);
             }
             base.Dispose(disposing);
         }

@@ -123,7 +123,9 @@ namespace BraviRex.Controls.HexControl
 
       if (frmMain.myForm != null)
       {
-        // Repaints the view whenever the main window moves. Each Init call adds one more handler.
+        // Repaints the view whenever the main window moves. Removed first, so a second Init call
+        // keeps a single handler; Dispose removes it.
+        frmMain.myForm.LocationChanged -= myForm_LocationChanged;
         frmMain.myForm.LocationChanged += myForm_LocationChanged;
       }
 
@@ -390,11 +392,11 @@ namespace BraviRex.Controls.HexControl
     {
       if(e.KeyCode==Keys.F3)
       {
-        tbHexFind_Click(sender, e);
+        tbHexNext_Click(sender, e);
       }
       if (e.Control && e.KeyCode == Keys.F)
       {
-        tbHexNext_Click(sender, e);
+        tbHexFind_Click(sender, e);
       }
     }
 
@@ -403,6 +405,10 @@ namespace BraviRex.Controls.HexControl
       if (disposing && components != null)
       {
         components.Dispose();
+      }
+      if (disposing && frmMain.myForm != null)
+      {
+        frmMain.myForm.LocationChanged -= myForm_LocationChanged;
       }
       base.Dispose(disposing);
     }
