@@ -1029,6 +1029,7 @@ namespace BraviRex
                 // uses tab 2.
                 find.tabControl1.SelectedIndex = 0;
                 find.ShowDialog(this);
+                find.Dispose();
             }
         }
 
@@ -1621,6 +1622,7 @@ namespace BraviRex
 
                 find.tabControl1.SelectedIndex = 1;
                 find.ShowDialog(this);
+                find.Dispose();
             }
         }
 
@@ -1633,6 +1635,7 @@ namespace BraviRex
 
                 find.tabControl1.SelectedIndex = 2;
                 find.ShowDialog(this);
+                find.Dispose();
             }
         }
 

@@ -51,6 +51,7 @@ namespace BraviRex.Controls
         {
             Find fnd = new Find(drvE);
             fnd.ShowDialog(this);
+            fnd.Dispose();
 
         }
 
