@@ -146,6 +146,7 @@ namespace BraviRex
             if (rk1 != null)
             {
                 skip = Convert.ToString(rk1.GetValue("SkipUpdate"));
+                rk1.Close();
             }
 
             try

@@ -81,6 +81,7 @@ namespace BraviRex
                 // error is ignored.
                 RegistryKey rkBase = Registry.CurrentUser.CreateSubKey(Settings.SettingsPath + @"\Settings\");
                 rkBase.SetValue("SkipUpdate", UI.Version);
+                rkBase.Close();
                 Close();
             }
             catch { }
