@@ -151,11 +151,10 @@ namespace BraviRex
 
             try
             {
-                // Both version strings are parsed as numbers after '.' is swapped for ',', using
-                // the current culture. Under a comma-decimal culture, "3.5" becomes "3,5" and
-                // compares as 3.5. A parse failure lands in the empty catch, and no update is
-                // offered. A version equal to the SkipUpdate value is never offered.
-                if (Convert.ToDouble(u1.Version.Replace('.', ',')) > Convert.ToDouble(Utils.GetVersionShort().Replace('.', ',')) && u1.Version != skip)
+                // Both version strings are parsed as numbers with '.' as the decimal mark, whatever
+                // the culture, so "3.5" compares as 3.5. A parse failure lands in the empty catch,
+                // and no update is offered. A version equal to the SkipUpdate value is never offered.
+                if (Convert.ToDouble(u1.Version, System.Globalization.CultureInfo.InvariantCulture) > Convert.ToDouble(Utils.GetVersionShort(), System.Globalization.CultureInfo.InvariantCulture) && u1.Version != skip)
                 {
                     e.Result = u1;
                 }
