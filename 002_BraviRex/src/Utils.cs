@@ -32,7 +32,7 @@ namespace BraviRex
                 }
                 else
                 {
-                    lbl.Text = String.Format(txt);
+                    lbl.Text = txt;
                 }
 
             }
