@@ -128,8 +128,8 @@ namespace BraviRex
             Version ver = new Version(productVersion);
             int majorVersion = ver.Major;
             int minorVersion = ver.Minor;
-            int build = ver.Revision;
-            int revision = ver.Build;
+            int build = ver.Build;
+            int revision = ver.Revision;
             FileInfo fi = new System.IO.FileInfo(Application.ExecutablePath);
 
             String FileModified = fi.LastWriteTime.Date.ToShortDateString();
@@ -216,8 +216,8 @@ namespace BraviRex
             Version ver = new Version(productVersion);
             int majorVersion = ver.Major;
             int minorVersion = ver.Minor;
-            int build = ver.Revision;
-            int revision = ver.Build;
+            int build = ver.Build;
+            int revision = ver.Revision;
             FileInfo fi = new System.IO.FileInfo(Application.ExecutablePath);
 
             String FileModified = fi.LastWriteTime.Date.ToShortDateString();
