@@ -739,11 +739,12 @@ namespace BraviRex
         }
 
         /// <summary>
-        /// LogVisible becomes true even when the log setting is off and no log tab is created.
+        /// LogVisible becomes true only when the log setting is on and the log tab is created, so
+        /// ticking View > Log later still shows it.
         /// </summary>
         private void ShowLog()
         {
-            this.LogVisible = true;
+            this.LogVisible = Settings.settings.LogInterfaceEnable;
 
             if (Settings.settings.LogInterfaceEnable)
             {
