@@ -54,7 +54,7 @@ namespace CommonLibrary
         {
             if (e.KeyCode == Keys.F1)
             {
-                Help.ShowHelp(this, Path.Combine(Directory.GetCurrentDirectory(), this.helpFile));
+                Help.ShowHelp(this, Path.Combine(Application.StartupPath, this.helpFile));
             }
         }
     }
