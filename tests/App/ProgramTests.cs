@@ -116,6 +116,36 @@ namespace Tests
             }
         }
 
+        [Fact]
+        public void ImageOfAWriteProtectedDiskIsMade_AndAFullTargetEndsTheCopyAsAFailure()
+        {
+            string folder = DriveListTests.MakeDisks();
+            string image = Path.Combine(TestImages.NewFolder(), "part.img");
+            DriveListTests.WithStandInDisks(folder, () => UiThread.Run(() =>
+            {
+                frmMain form = StartMainForm();
+                LogicalDrive partition = (LogicalDrive)new RenveTec.FileSystem().GetDiskTree().Single().Children[0];
+
+                // The disk is open elsewhere with writing shut out, as write-protected media are:
+                // the copy only reads it (issue 29).
+                ucDriveImage copy = new ucDriveImage();
+                using (new FileStream(Path.Combine(folder, "PhysicalDrive0.img"), FileMode.Open, FileAccess.Read, FileShare.Read))
+                {
+                    copy.Init(partition, image, null);
+                    UiThread.Pump(() => !copy.IsProgress);
+                }
+                Assert.Equal(partition.PartSpace, new FileInfo(image).Length);
+
+                // The image's disk is full: the copy ends as a failure, logged, with Stop disabled.
+                ucDriveImage full = new ucDriveImage();
+                full.Init(partition, "/dev/full", null);
+                UiThread.Pump(() => !full.myToolbar.tbStop.Enabled);
+                Assert.True(full.IsProgress);
+                Assert.Contains(form.logMessages.LogMessages, m => m.message.StartsWith(typeof(IOException).FullName));
+                full.Dispose();
+            }));
+        }
+
         /// <summary>Shows the main window as a start does, answering the trial window with Continue.</summary>
         internal static frmMain StartMainForm()
         {

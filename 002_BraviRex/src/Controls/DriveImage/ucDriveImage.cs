@@ -87,8 +87,8 @@ namespace BraviRex.Controls.DriveImage
             FileMap.FileOffset = 0;
 
             // Unbuffered sequential access, so every read goes to the device in sector-sized
-            // units.
-            driveH = Win32Functions.CreateFile(path,(uint) NativeFileAccess.GENERIC_READ_WRITE,
+            // units. Reading is all the copy needs, so write-protected media open too.
+            driveH = Win32Functions.CreateFile(path,(uint) NativeFileAccess.GENERIC_READ,
                     (uint)NativeShareMode.FILE_SHARE_READ_WRITE,
                     System.IntPtr.Zero,
                     (uint)NativeCreationDisposition.OPEN_EXISTING,
@@ -260,30 +260,42 @@ namespace BraviRex.Controls.DriveImage
                 return; 
             }
 
-            while (offset < fsize)
+            try
             {
-                bool IsError = false;
-                Int64 tempBS = this.readBlockSize;
+                while (offset < fsize)
+                {
+                    bool IsError = false;
+                    Int64 tempBS = this.readBlockSize;
 
-                // Shortens the last block so the image is exactly fsize bytes. Example: 1,000,000
-                // bytes with 524288-byte blocks gives a final block of 475712.
-                if (offset + readBlockSize > fsize) 
-                    tempBS = fsize - offset;
-                byte[] stdata = new byte[tempBS];
+                    // Shortens the last block so the image is exactly fsize bytes, and only that
+                    // much is read. Example: 1,000,000 bytes with 524288-byte blocks gives a final
+                    // block of 475712.
+                    if (offset + readBlockSize > fsize) 
+                        tempBS = fsize - offset;
+                    byte[] stdata = new byte[tempBS];
 
-               stdata=RenveTec.FileSystem.ReadSectorsOverlappedStatic(driveH, _offset  + offset, readBlockSize, ref IsError);
+                   stdata=RenveTec.FileSystem.ReadSectorsOverlappedStatic(driveH, _offset  + offset, (int)tempBS, ref IsError);
 
-               // Only tempBS bytes are written. A block is written even when IsError is set, so
-               // every source offset keeps its position in the image.
-               fout.Write(stdata, 0, (int)tempBS);
+                   // A block is written even when IsError is set, so every source offset keeps its
+                   // position in the image.
+                   fout.Write(stdata, 0, (int)tempBS);
 
-               if (IsError) SetReadyErrorOffset(offset);
-               offset += tempBS;
-               // Reports the end of the data copied so far, not the start of the block.
-               SetReadyOffset(offset);
+                   if (IsError) SetReadyErrorOffset(offset);
+                   offset += tempBS;
+                   // Reports the end of the data copied so far, not the start of the block.
+                   SetReadyOffset(offset);
+                }
+
+                fout.Close();
             }
-
-            fout.Close();
+            catch (IOException ef)
+            {
+                // The image cannot be written, e.g. its disk is full: the copy ends as a failure.
+                frmMain.myForm.logMessages.CreateMessage(ef.ToString(), Logg.LogMessageType.Error);
+                fout.Close();
+                StopDisable();
+                return;
+            }
             // Cleared only when the loop runs to the end.
             IsProgress = false;
             frmMain.myForm.logMessages.CreateMessage(Constants.DriveImage_CopyImgageEnded, Logg.LogMessageType.System);
