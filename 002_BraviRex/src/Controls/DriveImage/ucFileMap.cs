@@ -170,6 +170,7 @@ namespace BraviRex.Controls.DriveImage
                 // the intended value.
                 this.TotalBlock = (this.FileSize / this.BlockSize) + ((this.FileSize % this.BlockSize) == 0 ? 0 : 1);
                 ResizeBlock();
+                ReInit();
                 SetScrollState();
                 CreateMap();
                 UpdateStatus();
@@ -240,7 +241,7 @@ namespace BraviRex.Controls.DriveImage
             e.Graphics.PixelOffsetMode = PixelOffsetMode.Half;
             e.Graphics.CompositingMode = CompositingMode.SourceOver;
             e.Graphics.InterpolationMode = InterpolationMode.Bilinear;
-            e.Graphics.DrawImage(map,  e.ClipRectangle.X + 1, e.ClipRectangle.Y + 1);
+            e.Graphics.DrawImage(map, 1, 1);
         }
 
         /// <summary>
@@ -265,6 +266,8 @@ namespace BraviRex.Controls.DriveImage
         void mapWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             this.Refresh();
+            // The map that the render replaced is no longer drawn.
+            if (e.Error == null && e.Result != null) ((Image)e.Result).Dispose();
             pSem = false;
             if (tempRow != GetOffsetRow)
             {
@@ -322,7 +325,9 @@ namespace BraviRex.Controls.DriveImage
                     else  { gTempMap.DrawImage(img, new Point(l * 11, s * 11));  }
                     l++;
                 }
-                map=new Bitmap(tempMap);
+                gTempMap.Dispose();
+                e.Result = map;
+                map = tempMap;
             }
         }
 
