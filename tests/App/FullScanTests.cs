@@ -117,6 +117,49 @@ namespace Tests
             });
         }
 
+        [Fact]
+        public void FullScanOfADriveWithNoFileSystemCountsItsProgressInMapCells()
+        {
+            // 4000 sectors of 2048 bytes: the map has a cell per sector, while the scan itself
+            // counts in blocks of two sectors (issue 29).
+            string img = Path.Combine(TestImages.NewFolder(), "raw.img");
+            File.WriteAllBytes(img, new byte[4000 * 2048]);
+
+            UiThread.Run(delegate
+            {
+                BraviRex.Signatures.Signatures.LoadSignatures();
+                // The drive shows no files, so the program offers the full scan: OK.
+                Timer user = new Timer { Interval = 100 };
+                user.Tick += delegate
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Text == Constants.DriveExplorer_FullScanConfirmCaption).ToList())
+                    {
+                        box.DialogResult = DialogResult.OK;
+                    }
+                };
+                user.Start();
+                // As UiThread.Open opens it; the drive's list stays empty.
+                Settings.settings.ShowPreview = Settings.settings.ShowProperty = Settings.settings.ShowStatisticDive = false;
+                ExtHelper.CreateIcoList();
+                frmMain form = new frmMain();
+                IntPtr handle = form.Handle;
+                try
+                {
+                    ucDriveExplorer drv = new ucDriveExplorer();
+                    IntPtr explorerHandle = drv.Handle;
+                    drv.Init(new ImageDrive(img), null, true);
+                    UiThread.Pump(() => drv.FullElements.ContainsKey(888));
+                    user.Dispose();
+                    ucFullScan scan = form.BottomTabPanel.Controls.OfType<ucTab>().Last().tabContent as ucFullScan;
+                    Assert.Equal(string.Format(Constants.FullScan_ScanProgress, 4000, 4000, 4000, 4000), scan.Controls.Find("lblInfo", true)[0].Text);
+                }
+                finally
+                {
+                    form.Dispose();
+                }
+            });
+        }
+
         private static void Raise(Control c, string method, MouseEventArgs e)
         {
             typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { e });

@@ -298,10 +298,11 @@ namespace BraviRex.Controls.FullScan
     }
     void t_Tick(object sender, EventArgs e)
     {
-      lblInfo.Text = string.Format(Constants.FullScan_ScanProgress, fs.SectorsDone / (fs.SectorsInBlock>0? fs.SectorsInBlock:1), TotalBlock, this.fs.SectorsDone, this.fs.TotalSectors);
+      lblInfo.Text = string.Format(Constants.FullScan_ScanProgress, fs.SectorsDone / SectorInBlock, TotalBlock, this.fs.SectorsDone, this.fs.TotalSectors);
       lblEntry.Text = string.Format(Constants.FullScan_KnownTypes, this.fs.TotalFullScanFiles);
       lblBad.Text = string.Format(Constants.FullScan_BadSectors, 0);
-      long prog = (long)(fs.SectorsDone / (fs.SectorsInBlock > 0 ? fs.SectorsInBlock : 1));
+      // Counted in map cells, the unit of TotalBlock, whatever block size the file system scans in.
+      long prog = (long)(fs.SectorsDone / SectorInBlock);
       // Grows the bar's maximum so the assignment below stays in range; any other range error is
       // swallowed.
       if (prog > progress.Maximum)
@@ -444,6 +445,7 @@ namespace BraviRex.Controls.FullScan
         stop = true;
         worker.Abort();
       }
+      t.Dispose();
       base.Dispose();
       GC.Collect();
     }
@@ -532,6 +534,9 @@ namespace BraviRex.Controls.FullScan
     void mapPainter_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
     {
       panelMap.Refresh();
+      // The bitmap that the painter replaced is no longer drawn.
+      if (e.Error == null && e.Result != null)
+        ((Image)e.Result).Dispose();
       // Cleared before UpdateWaitDraw; otherwise the queued CreateMap would see a paint still
       // running and only set waitdraw again.
       mapInit = false;
@@ -593,6 +598,8 @@ namespace BraviRex.Controls.FullScan
         }
         column++;
       }
+      g.Dispose();
+      e.Result = tmap;
       tmap = b;
     }
     #endregion
