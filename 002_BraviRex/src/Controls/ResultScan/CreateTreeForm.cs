@@ -45,9 +45,9 @@ namespace BraviRex.Controls.ResultScan
         /// <param name="_drv">Drive Explorer</param>
         public CreateTreeForm(Node _CurrentNode, List<RenveTec.FileInformation> _l,ucDriveExplorer _drv)
         {
-            // Shows the progress window while a background worker adds one child node to
-            // CurrentNode for each entry of _l, keeping the list order. The window cannot be
-            // closed until that work has finished.
+            // Shows the progress window while a background worker has one child node added to
+            // CurrentNode, on the UI thread, for each entry of _l, keeping the list order. The
+            // window cannot be closed until that work has finished.
             InitializeComponent();
             this.CurrentNode = _CurrentNode;
             this.l = _l;
@@ -95,6 +95,10 @@ namespace BraviRex.Controls.ResultScan
             // RunWorkerCompleted is raised on the thread that started the worker, so the tree is
             // touched from the UI thread here.
             this.drv.treeFolder.EndUpdate();
+            // A failure while the nodes were added is reported; the tree keeps the nodes added
+            // before it.
+            if (e.Error != null)
+                frmMain.myForm.logMessages.CreateMessage(e.Error.ToString(), Logg.LogMessageType.Error);
             // IsComplete must be set before Close. Otherwise FormClosing cancels the close and the
             // dialog stays open.
             IsComplete = true;
@@ -115,97 +119,102 @@ namespace BraviRex.Controls.ResultScan
             for (int i = 0; i < this.l.Count; i++)
             {
                 myprogress = i;
-                Node node;
-                if (l[i].IsMonth == true)
+                // Nodes and the tree's images belong to the UI thread, so each entry is added
+                // there; the loop stays here, and the progress bar moves between entries.
+                frmMain.myForm.Invoke((MethodInvoker)delegate
                 {
-                    // Month names are stored as two-digit numbers. For example, "03" becomes 3,
-                    // and GetMonthName(3) gives the name of the third month in the current
-                    // culture. A Name that is not a number throws here.
-                    node = new Node(CultureInfo.CurrentCulture.DateTimeFormat.GetMonthName(Convert.ToInt32(l[i].Name)));
-                }
-                else
-                {
-                    node = new Node(l[i].Name);
-                }
+                    Node node;
+                    if (l[i].IsMonth == true)
+                    {
+                        // Month names are stored as two-digit numbers. For example, "03" becomes 3,
+                        // and GetMonthName(3) gives the name of the third month in the current
+                        // culture. A Name that is not a number throws here.
+                        node = new Node(CultureInfo.CurrentCulture.DateTimeFormat.GetMonthName(Convert.ToInt32(l[i].Name)));
+                    }
+                    else
+                    {
+                        node = new Node(l[i].Name);
+                    }
                
 
-                // A deleted entry gets image 13 even when it also contains deleted items, because
-                // this check comes first.
-                if (l[i].IsDeleted == true)
-                {
-                    node.Image = frmMain.myForm.imageListTreeView.Images[13];
-                }
-                else if (l[i].IsIncludeDeleted == true)
-                {
-                    node.Image = frmMain.myForm.imageListTreeView.Images[14];
-                }
-                else
-                {
-                    node.Image = frmMain.myForm.imageListTreeView.Images[12];
-                }
-                node.CheckState = l[i].chekstate;
-
-                ucDriveExplorer.myNode myNode = new ucDriveExplorer.myNode();
-                myNode.FileInform = l[i];
-
-                node.Tag = myNode;
-
-                // Where a child goes depends on its reference. 123 is appended. 666 goes first, or
-                // second when the first child is the root directory. The root directory goes
-                // first. 888 goes second. Everything else is appended. Because later inserts at 0
-                // or 1 push earlier ones down, the final order depends on the order of the list.
-                if (l[i].FileReference == 123)
-                {
-                    CurrentNode.Nodes.Add(node);
-                }
-                else if (l[i].FileReference == 666)
-                {
-                    if (CurrentNode.Nodes.Count > 0)
+                    // A deleted entry gets image 13 even when it also contains deleted items, because
+                    // this check comes first.
+                    if (l[i].IsDeleted == true)
                     {
-                        if (((ucDriveExplorer.myNode)CurrentNode.Nodes[0].Tag).FileInform.FileReference == this.drv.FS_total.RootDirectoryID)
+                        node.Image = frmMain.myForm.imageListTreeView.Images[13];
+                    }
+                    else if (l[i].IsIncludeDeleted == true)
+                    {
+                        node.Image = frmMain.myForm.imageListTreeView.Images[14];
+                    }
+                    else
+                    {
+                        node.Image = frmMain.myForm.imageListTreeView.Images[12];
+                    }
+                    node.CheckState = l[i].chekstate;
+
+                    ucDriveExplorer.myNode myNode = new ucDriveExplorer.myNode();
+                    myNode.FileInform = l[i];
+
+                    node.Tag = myNode;
+
+                    // Where a child goes depends on its reference. 123 is appended. 666 goes first, or
+                    // second when the first child is the root directory. The root directory goes
+                    // first. 888 goes second. Everything else is appended. Because later inserts at 0
+                    // or 1 push earlier ones down, the final order depends on the order of the list.
+                    if (l[i].FileReference == 123)
+                    {
+                        CurrentNode.Nodes.Add(node);
+                    }
+                    else if (l[i].FileReference == 666)
+                    {
+                        if (CurrentNode.Nodes.Count > 0)
                         {
-                            CurrentNode.Nodes.Insert(1, node);
+                            if (((ucDriveExplorer.myNode)CurrentNode.Nodes[0].Tag).FileInform.FileReference == this.drv.FS_total.RootDirectoryID)
+                            {
+                                CurrentNode.Nodes.Insert(1, node);
+                            }
+                            else
+                            {
+                                CurrentNode.Nodes.Insert(0, node);
+                            }
                         }
                         else
                         {
                             CurrentNode.Nodes.Insert(0, node);
                         }
                     }
-                    else
+                    else if (l[i].FileReference == this.drv.FS_total.RootDirectoryID)
                     {
                         CurrentNode.Nodes.Insert(0, node);
                     }
-                }
-                else if (l[i].FileReference == this.drv.FS_total.RootDirectoryID)
-                {
-                    CurrentNode.Nodes.Insert(0, node);
-                }
-                else if (l[i].FileReference == 888)
-                {
-                    if (CurrentNode.Nodes.Count > 0)
+                    else if (l[i].FileReference == 888)
                     {
-                        CurrentNode.Nodes.Insert(1, node);
+                        if (CurrentNode.Nodes.Count > 0)
+                        {
+                            CurrentNode.Nodes.Insert(1, node);
 
+                        }
+                        else
+                        {
+                            CurrentNode.Nodes.Add(node);
+                        }
                     }
                     else
                     {
+
                         CurrentNode.Nodes.Add(node);
                     }
-                }
-                else
-                {
 
-                    CurrentNode.Nodes.Add(node);
-                }
+                    // An empty placeholder child makes the tree draw an expand mark. GetChildForID
+                    // clears it when the node is opened.
+                    if (this.drv.buildtree.IsChildren(l[i].FileReference))
+                    {
+                        Node cnode = new Node();
+                        node.Nodes.Add(cnode);
+                    }
 
-                // An empty placeholder child makes the tree draw an expand mark. GetChildForID
-                // clears it when the node is opened.
-                if (this.drv.buildtree.IsChildren(l[i].FileReference))
-                {
-                    Node cnode = new Node();
-                    node.Nodes.Add(cnode);
-                }
-
+                });
             }
         }
         /// <summary>
