@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -50,6 +51,20 @@ namespace Tests
                     Run(form, drv, 2, "?.bin");
                     Assert.Empty(drv.CheckedList);
                     Assert.Equal(CheckState.Unchecked, docs.CheckState);
+
+                    // The Type view has no node for a found folder (issue 29): a click on it says so,
+                    // and the tree goes on listing the folder chosen in it.
+                    ((ToolStrip)drv.Controls.Find("toolFilter", true)[0]).Items["btnType"].PerformClick();
+                    UiThread.Pump(() => drv.treeFolder.Root.Children[0].Children.Count == 2);
+                    Run(form, drv, 0, "DOCS");
+                    ListView found = (ListView)form.BottomTabPanel.Controls.OfType<ucTab>().Last().tabContent.Controls.Find("fresultView", true)[0];
+                    IntPtr foundHandle = found.Handle;
+                    Rectangle row = found.GetItemRect(0);
+                    int logged = form.logMessages.LogMessages.Count;
+                    typeof(Control).GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(found, new object[] { new MouseEventArgs(MouseButtons.Left, 1, row.X + 60, row.Y + row.Height / 2, 0) });
+                    Assert.Equal(new[] { Constants.FindResult_FailedLocate }, form.logMessages.LogMessages.Take(form.logMessages.LogMessages.Count - logged).Select(m => m.message));
+                    drv.treeFolder.SelectedNode = drv.treeFolder.Root.Children[0].Children.Single(c => ((_explorer.Tree.Node)c.Tag).Text == ".txt");
+                    Assert.Contains(drv.list, f => f.Name == "A.TXT");
                 }
                 finally
                 {

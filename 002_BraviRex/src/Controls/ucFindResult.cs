@@ -375,31 +375,42 @@ namespace BraviRex.Controls
 
                     // BeginUpdate and EndUpdate wrap the expansions so the tree repaints once.
                     drvExplorer.treeFolder.BeginUpdate();
-                    // Walks the path from its last entry down, expanding the child whose text
-                    // matches each folder's display name. Month folders are matched by their month
-                    // name. The first matching child wins. If none matches, curnode stays put and
-                    // the next entry is searched under the same node. File entries are skipped.
-                    for (int n = path.Count - 1; n >= 0; n--)
+                    try
                     {
-                        if (!drvExplorer.TempFiles[path[n]].IsFile)
+                        // Walks the path from its last entry down, expanding the child whose text
+                        // matches each folder's display name. Month folders are matched by their
+                        // month name. The first matching child wins. If none matches, curnode stays
+                        // put and the next entry is searched under the same node. File entries, and
+                        // an end of the walk that TempFiles lacks, are skipped.
+                        for (int n = path.Count - 1; n >= 0; n--)
                         {
-                            foreach (TreeNodeAdv node in curnode.Children)
+                            if (drvExplorer.TempFiles.ContainsKey(path[n]) && !drvExplorer.TempFiles[path[n]].IsFile)
                             {
-
-                                _explorer.Tree.Node nd = node.Tag as _explorer.Tree.Node;
-                                if (nd.Text == (drvExplorer.TempFiles[path[n]].IsMonth ? CultureInfo.CurrentCulture.DateTimeFormat.GetMonthName(Convert.ToInt32(drvExplorer.TempFiles[path[n]].Name)) : drvExplorer.TempFiles[path[n]].Name))
+                                foreach (TreeNodeAdv node in curnode.Children)
                                 {
-                                    node.Expand();
-                                    curnode = node;
-                                    break;
+
+                                    _explorer.Tree.Node nd = node.Tag as _explorer.Tree.Node;
+                                    if (nd.Text == (drvExplorer.TempFiles[path[n]].IsMonth ? CultureInfo.CurrentCulture.DateTimeFormat.GetMonthName(Convert.ToInt32(drvExplorer.TempFiles[path[n]].Name)) : drvExplorer.TempFiles[path[n]].Name))
+                                    {
+                                        node.Expand();
+                                        curnode = node;
+                                        break;
+                                    }
+
                                 }
-
                             }
-                        }
 
+                        }
+                        // Nothing located (e.g. a folder in the Type view) leaves the selection
+                        // alone: the tree's own root is no folder of the drive.
+                        if (curnode != drvExplorer.treeFolder.Root)
+                            drvExplorer.treeFolder.SelectedNode = curnode;
                     }
-                    drvExplorer.treeFolder.SelectedNode = curnode;
-                    drvExplorer.treeFolder.EndUpdate();
+                    finally
+                    {
+                        // Also after a failed step, so the tree leaves update mode and repaints.
+                        drvExplorer.treeFolder.EndUpdate();
+                    }
 
                     int findid = -1;
 
@@ -478,7 +489,7 @@ namespace BraviRex.Controls
             // Text is centred using the height of "A" in the control font. Example: a header 24
             // high with text 13.8 high gives a cast of 13, integer division gives 6, so top = 12 -
             // 6 = 6.
-            SizeF s = this.CreateGraphics().MeasureString("A", this.Font);
+            SizeF s = e.Graphics.MeasureString("A", this.Font);
 
             int top;
             int spr;
@@ -517,7 +528,7 @@ namespace BraviRex.Controls
 
             Graphics g = Graphics.FromImage(temp_bmp);
 
-            SizeF s = this.CreateGraphics().MeasureString("A", this.Font);
+            SizeF s = e.Graphics.MeasureString("A", this.Font);
 
             int top;
             
@@ -544,7 +555,7 @@ namespace BraviRex.Controls
             {
                 if (e.Item.Selected)
                 {
-                    fb = new SolidBrush(SystemColors.HighlightText);
+                    fb.Color = SystemColors.HighlightText;
                 }
 
             }
@@ -561,6 +572,7 @@ namespace BraviRex.Controls
                 // the selection colour.
                 if (list[e.ItemIndex].IsDeleted && list[e.ItemIndex].IsFile)
                 {
+                    gb.Dispose();
                     gb = new LinearGradientBrush(e.Bounds, Color.FromArgb(255, 255, 170, 170), clr, 0f, false);
 
                 }
@@ -573,11 +585,13 @@ namespace BraviRex.Controls
                 if (list[e.ItemIndex].IsDeleted && list[e.ItemIndex].IsFile)
                 {
                     // Unselected deleted files fade from pink into the list background instead.
+                    gb.Dispose();
                     gb = new LinearGradientBrush(e.Bounds, Color.FromArgb(255, 255, 170, 170), fresultView.BackColor, 0f, false);
 
                 }
                 else
                 {
+                    gb.Dispose();
                     gb = new LinearGradientBrush(e.Bounds, fresultView.BackColor, fresultView.BackColor, 0f, false);
                 }
                 g.FillRectangle(gb, rect);
@@ -591,6 +605,10 @@ namespace BraviRex.Controls
             g.DrawString(str, fresultView.Font, fb, rct, drvExplorer.strF);
 
             e.Graphics.DrawImage(temp_bmp, e.Bounds.X, e.Bounds.Y);
+            gb.Dispose();
+            fb.Dispose();
+            g.Dispose();
+            temp_bmp.Dispose();
         }
 
         void ResetUpDownColumn()
@@ -741,27 +759,37 @@ namespace BraviRex.Controls
                     TreeNodeAdv curnode = drvExplorer.treeFolder.Root;
                     List<ulong> path = GetPath(forloc);
                     drvExplorer.treeFolder.BeginUpdate();
-                    for (int n = path.Count - 1; n >= 0; n--)
+                    try
                     {
-                        if (!drvExplorer.TempFiles[path[n]].IsFile)
+                        for (int n = path.Count - 1; n >= 0; n--)
                         {
-                            foreach (TreeNodeAdv node in curnode.Children)
+                            if (drvExplorer.TempFiles.ContainsKey(path[n]) && !drvExplorer.TempFiles[path[n]].IsFile)
                             {
-
-                                _explorer.Tree.Node nd = node.Tag as _explorer.Tree.Node;
-                                if (nd.Text == (drvExplorer.TempFiles[path[n]].IsMonth ? CultureInfo.CurrentCulture.DateTimeFormat.GetMonthName(Convert.ToInt32(drvExplorer.TempFiles[path[n]].Name)) : drvExplorer.TempFiles[path[n]].Name))
+                                foreach (TreeNodeAdv node in curnode.Children)
                                 {
-                                    node.Expand();
-                                    curnode = node;
-                                    break;
+
+                                    _explorer.Tree.Node nd = node.Tag as _explorer.Tree.Node;
+                                    if (nd.Text == (drvExplorer.TempFiles[path[n]].IsMonth ? CultureInfo.CurrentCulture.DateTimeFormat.GetMonthName(Convert.ToInt32(drvExplorer.TempFiles[path[n]].Name)) : drvExplorer.TempFiles[path[n]].Name))
+                                    {
+                                        node.Expand();
+                                        curnode = node;
+                                        break;
+                                    }
+
                                 }
-
                             }
-                        }
 
+                        }
+                        // Nothing located (e.g. a folder in the Type view) leaves the selection
+                        // alone: the tree's own root is no folder of the drive.
+                        if (curnode != drvExplorer.treeFolder.Root)
+                            drvExplorer.treeFolder.SelectedNode = curnode;
                     }
-                    drvExplorer.treeFolder.SelectedNode = curnode;
-                    drvExplorer.treeFolder.EndUpdate();
+                    finally
+                    {
+                        // Also after a failed step, so the tree leaves update mode and repaints.
+                        drvExplorer.treeFolder.EndUpdate();
+                    }
 
                     int findid = -1;
 
