@@ -441,7 +441,7 @@ namespace BraviRex.Controls
 		{
 			if (frmMain.myForm.InvokeRequired)
 			{
-				myTulbarD d = new myTulbarD(fullscan_Complete_proc);
+				myTulbarD d = new myTulbarD(myTulbar);
 				frmMain.myForm.Invoke(d);
 			}
 			else
@@ -1222,6 +1222,9 @@ namespace BraviRex.Controls
 		{
 			if (drvExplorerClose != null)
 				drvExplorerClose.Invoke(new object(), new EventArgs());
+			// The main window's events are static: a closed explorer leaves them.
+			frmMain.HexViewVisible -= new frmMain.HexViewVisibleHandler(frmMain_HexViewVisible);
+			frmMain.DrvExplorerLocationChange -= new frmMain.drvExplorerLocationChanged(frmMain_DrvExplorerLocationChange);
 			if (AllFiles != null)
 				AllFiles.Clear();
 			if (AccessedFiles != null)
@@ -1240,15 +1243,17 @@ namespace BraviRex.Controls
 				TypeFiles.Clear();
 			if (WritedFiles != null)
 				WritedFiles.Clear();
-			if (FS_total.LostFiles != null)
+			// FS_total is null when the drive could not be opened.
+			if (FS_total != null && FS_total.LostFiles != null)
 				FS_total.LostFiles.Clear();
-			if (this.FS_total.BlocksInfo != null)
+			if (FS_total != null && this.FS_total.BlocksInfo != null)
 				FS_total.BlocksInfo.Clear();
-			if (this.FS_total.FullScanSignatures != null)
+			if (FS_total != null && this.FS_total.FullScanSignatures != null)
 				FS_total.FullScanSignatures.Clear();
 			if (this.FullElements != null)
 				FullElements.Clear();
-			this.FS_total.Clear();
+			if (FS_total != null)
+				this.FS_total.Clear();
 			try
 			{
 				// Exact type matches, so subclasses of these types are not handled here; any
